@@ -13,5 +13,6 @@ public enum ErrorsEnum
     GenericNotFatal = 10,
     NoProvincias = 11,
     Exception = 12,
-    NoXsds = 13
+    NoXsds = 13,
+    IDInternoFormNoPost = 14
 }

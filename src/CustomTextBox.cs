@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace CertificadoOrigenDigital
+{
+    // TextBox con el nombre a mostrar en los mensajes de validación y la marca de campo requerido.
+    public class CustomTextBox : TextBox
+    {
+        public string DisplayName { get; set; }
+        public bool IsRequired { get; set; }
+    }
+}
