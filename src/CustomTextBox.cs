@@ -7,5 +7,8 @@ namespace CertificadoOrigenDigital
     {
         public string DisplayName { get; set; }
         public bool IsRequired { get; set; }
+        public Label Label { get; set; }
+        public System.Drawing.Color WaterMarkColor { get; set; }
+        public string WaterMarkText { get; set; }
     }
 }

@@ -107,7 +107,7 @@ namespace CertificadoOrigenDigital
                             break;
                     }
                     bool response = false;
-                    decimal codID = formularioPost.Base.IDCOD;
+                    decimal? codID = CODIdentity;
                     // The generation above is expected to have set formularioPost.XMLPath. This
                     // reads whatever file that path names.
                     var xml = File.ReadAllText(formularioPost.XMLPath);
@@ -143,7 +143,7 @@ namespace CertificadoOrigenDigital
                             }
                             else
                             {
-                                decimal id_cod = formularioPost.Base.IDCOD;
+                                decimal? id_cod = CODIdentity;
                                 codMarkers.SetText("OkMessage", "El certificado se guardó correctamente en el Sistema Interno, ID: " + id_cod.ToString());
                                 codMarkers.ShowMarkerOnFormRelativeToControl("OkMessage", this, "lblCODFile", new Point(-500, 20), new Point(-500, 20));
                             }
@@ -707,7 +707,7 @@ namespace CertificadoOrigenDigital
                 return;
             formularioPost.Op3cAddress = txtOp3cAddress.Text;
             formularioPost.Op3cBusinessName = txtOp3cBusinessName.Text;
-            formularioPost.Op3cInvoiceDate = txtOp3cInvoiceNo.Text;
+            formularioPost.Op3cInvoiceDate = txtOp3cInvoiceDate.Value.ToUniversalTime().ToString("o");
             formularioPost.Op3cInvoiceNo = txtOp3cInvoiceNo.Text;
             // This sets ThirdOpStatement, the same field CargarTercero sets, so whichever of the
             // two runs last decides its value.

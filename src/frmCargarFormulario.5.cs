@@ -382,11 +382,11 @@ namespace CertificadoOrigenDigital
 
         private void btnGuardarThirdOp_Click(object sender, EventArgs e)
         {
-            // The business name and address are read from the Op3c text boxes.
+            // The business name and address are read from the ThirdOp text boxes.
             ThirdOp thirdOP = new ThirdOp
             {
-                ThirdOpBusinessName = txtOp3cBusinessName.Text,
-                ThirdOpAddress = txtOp3cAddress.Text,
+                ThirdOpBusinessName = txtThirdOpBusinessName.Text,
+                ThirdOpAddress = txtThirdOpAddress.Text,
                 ThirdOpCountry = (CountriesCOD)cboThirdOpCountry.SelectedItem,
                 ThirdOpInvoiceDate = txtThirdOpInvoiceDate.Text,
                 ThirdOpInvoiceNo = txtThirdOpInvoiceNo.Text,

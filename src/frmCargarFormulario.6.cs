@@ -160,7 +160,7 @@ namespace CertificadoOrigenDigital
             }
             try
             {
-                await CallPostMethods();
+                await CargarConProgreso();
                 // Checked: one XML per invoice; unchecked: a single XML for the whole certificate.
                 // A null EditValue would throw on the cast and end up in the catch below.
                 if ((bool)chkUnCODFactura.EditValue == true)
@@ -171,6 +171,8 @@ namespace CertificadoOrigenDigital
                 {
                     GenerarXMLSingle();
                 }
+                // Posts the XML just written, whose path CrearXMLCOD left in XMLPath.
+                await CallPostMethods();
             }
             catch (Exception ex)
             {
@@ -258,7 +260,7 @@ namespace CertificadoOrigenDigital
             CargarTercero();
             CargarOP3C();
             CargarFacturas();
-            await PerformCODInserts(formularioPost);
+            await PostBase(formularioPost);
         }
 
         private async void frmCargarFormulario_Shown(object sender, EventArgs e)
@@ -277,7 +279,7 @@ namespace CertificadoOrigenDigital
             CargarFacturas();
             // The inserts run only after every section has been loaded, so they use the data
             // filled in above.
-            await PerformCODInserts(formularioPost);
+            await PostBase(formularioPost);
         }
     }
 }

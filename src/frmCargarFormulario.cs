@@ -840,32 +840,6 @@ namespace CertificadoOrigenDigital
             return false;
         }
 
-        /// <summary>
-        /// Runs FormPostCompleted off the UI thread until it succeeds. Any exception causes a
-        /// retry. Only the "por proceso lento" message waits 200 ms first, so other errors retry
-        /// immediately.
-        /// </summary>
-        public async Task CallPrepForm()
-        {
-            while (true)
-            {
-                try
-                {
-                    var x = await TaskEx.Run(() => Prep.FormPostCompleted(this));
-                    break;
-                }
-                catch (Exception e)
-                {
-                    if (e.Message.Contains("por proceso lento"))
-                    {
-                        await TaskEx.Delay(200);
-                    }
-
-                }
-
-            }
-        }
-
         public bool ChangedCellFromValidation = false;
 
         public bool StartUpChangesDone = false;

@@ -12,13 +12,11 @@ using CertificadoOrigenDigitalDA.DA;
 using CertificadoOrigenDigitalLib;
 using CertificadoOrigenDigitalModel.Entidades;
 using DevExpress.Utils;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Microsoft.CSharp.RuntimeBinder;
 using CertificadoOrigenDigital.Properties;
-using CertificadoOrigenDigitalModel.Enumerados;
 using System.IO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -49,6 +47,10 @@ namespace CertificadoOrigenDigital
 
         public string Interno { get; set; } = "";
         public List<Factura> FacturasSubitems { get; set; } = new List<Factura>();
+        // Páginas del formulario web cuyos campos muestra u oculta frmCargarFormulario según los
+        // FormularioInputs de la cámara; esta ventana no tiene esos campos, quedan vacías.
+        public Control lookUpEditSelectedTabPageCertificado { get; } = new Control();
+        public Control lookUpEditSelectedTabPageDatosComerciales { get; } = new Control();
         #endregion
 
         #region SubFormulario y datos para llamarlo
@@ -181,6 +183,7 @@ namespace CertificadoOrigenDigital
                 GetCountries();
                 GetCaratulas();
                 ReportError(ErrorsEnum.NoSubitems);
+                ribbCtrl.Enabled = true;
                 return false;
             }
 
@@ -355,6 +358,21 @@ namespace CertificadoOrigenDigital
                 return false;
             }
 
+            SetearEstadoMerc(Subitems);
+            SetearOrigen(Subitems);
+
+            // Subítems sin país: se ofrece completarlos en frmCompletarPaises, que al confirmar
+            // pone frmCountriesResult y vuelve a llamar a este método, que sigue con la carga.
+            if (!frmCountriesResult && Subitems.Any(x => string.IsNullOrWhiteSpace(x.IdPais)))
+            {
+                bool ninguno = Subitems.All(x => string.IsNullOrWhiteSpace(x.IdPais));
+                ReportError(ninguno ? ErrorsEnum.NoCountries : ErrorsEnum.MissingCountries);
+                bool completado = frmCountriesResult;
+                frmCountriesResult = false;
+                if (completado || ninguno)
+                    return completado;
+            }
+
             List<string> FormulariosYAcuerdos = Aux.ConcatFormulariosAcuerdos(targ);
             if (FormulariosYAcuerdos == null)
             {
@@ -365,8 +383,6 @@ namespace CertificadoOrigenDigital
             RepoFormsAgreements.Items.AddRange(FormulariosYAcuerdos);
             cboFormulariosAcuerdos.Edit = RepoFormsAgreements;
             cboFormulariosAcuerdos.Caption = "Acuerdos/Formularios para " + targ.CountryName;
-            SetearEstadoMerc(Subitems);
-            SetearOrigen(Subitems);
 
             // Only subitems with EstadoMerc "1" can go into a COD. This runs after
             // SetearEstadoMerc so that a state forced or defaulted from the carátula counts.

@@ -172,6 +172,7 @@ namespace CertificadoOrigenDigital
                     // The new id is stored as text because IDRepresentanteLegal is a string. A
                     // null id leaves it null.
                     repre.IDRepresentanteLegal = id.HasValue ? id.Value.ToString() : null;
+                    PostForm?.Representatives?.Add(repre);
                     if (AuxMessages.ConfirmInsert() == DialogResult.OK)
                         this.Close();
                 }

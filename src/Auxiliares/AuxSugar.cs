@@ -1,4 +1,3 @@
-using CertificadoOrigenDigital.Wizards.Formularios.AltaManual;
 using CertificadoOrigenDigitalModel.Entidades;
 using System;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using CertificadoOrigenDigital.Auxiliares;
 using CertificadoOrigenDigital.Constantes;
-using CertificadoOrigenDigital.Vistas.CertificadoOrigen.Capitulo11;
 using CertificadoOrigenDigitalDA.DA;
 using CertificadoOrigenDigitalLib;
 using CertificadoOrigenDigitalModel.Entidades;
@@ -13,20 +12,15 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using GeneralUtil;
 using DevExpress.XtraEditors;
-using CertificadoOrigenDigital.Comunes;
 using System.IO.Compression;
 using System.Data;
-using Microsoft.Threading.Tasks;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using CertificadoOrigenDigitalDA;
-using Alpha.Utilidades.General;
 using System.Linq.Expressions;
 
 namespace CertificadoOrigenDigital.Auxiliares
@@ -429,6 +423,17 @@ namespace CertificadoOrigenDigital.Auxiliares
                 FormulariosAcuerdos.Add(agreements[i] + " - " + forms[i]);
 
             return FormulariosAcuerdos;
+        }
+
+        public bool EsValidUrl(string url)
+        {
+            return RegExp.URL.IsMatch(url);
+        }
+
+        // KeyPress: deja escribir sólo dígitos (y teclas de control) en el TextBox.
+        public void CheckOnlyIntegerTextBox(object sender, KeyPressEventArgs e)
+        {
+            e.Handled = !char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar);
         }
 
         public bool NotNegativeNumber(long number)

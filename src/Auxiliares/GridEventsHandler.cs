@@ -1,7 +1,6 @@
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils;
-using CertificadoOrigenDigital.Wizards.Formularios.AltaManual;
 using System.Windows.Forms;
 
 namespace CertificadoOrigenDigital.Auxiliares

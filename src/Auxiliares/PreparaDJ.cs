@@ -29,6 +29,8 @@ namespace CertificadoOrigenDigital.Auxiliares
         case "1.8.2.4": dj = SetDJ1824(s, fa, dj, Facturas);
           break;
       }
+      // Datos y materiales de cada producto guardados en la BD por su código
+      if (dj != null) MatchNCMFromDB(dj.Productos.Producto);
       return dj;
     }
     private static void MatchNCMFromDB(List<DJProductosProducto> Productos)
@@ -36,6 +38,7 @@ namespace CertificadoOrigenDigital.Auxiliares
       var Aux = new AuxiliaresForms();
       Productos.ForEach(x =>
       {
+        if (string.IsNullOrWhiteSpace(x.ProductoCodigo)) return;
         Aux.GetEntityList<DJProductosProductoMaterialA>(new DJProductosProductoMaterialADA(), new DJProductosProductoMaterialA(), x.ProductoCodigo)?.ForEach(y => { x.ProductoMaterialesA.Add(y); });
         Aux.GetEntityList<DJProductosProductoMaterialB>(new DJProductosProductoMaterialBDA(), new DJProductosProductoMaterialB(), x.ProductoCodigo)?.ForEach(y => { x.ProductoMaterialesB.Add(y); });
         Aux.GetEntityList<DJProductosProductoMaterialC>(new DJProductosProductoMaterialCDA(), new DJProductosProductoMaterialC(), x.ProductoCodigo)?.ForEach(y => { x.ProductoMaterialesC.Add(y); });
@@ -66,6 +69,7 @@ namespace CertificadoOrigenDigital.Auxiliares
           case "1.8.2.4": dj = SetDJ1824(f, dj);
             break;
         }
+        if (dj != null) MatchNCMFromDB(dj.Productos.Producto);
       }
       catch (Exception e)
       {
@@ -190,6 +194,8 @@ namespace CertificadoOrigenDigital.Auxiliares
           ProductoNCM = x.NCM,
           ProductoDenominacion = x.Descripcion,
           ProductoCodigo = !string.IsNullOrWhiteSpace(codprod) ? codprod : string.Empty,
+          ProductoQty = x.Cantidad ?? 0,
+          ProductoUM = x.IdUnidad,
           Factura = new DJFacturasFactura
           {
             FacturaNumero = x.FacturaNro

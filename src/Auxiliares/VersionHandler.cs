@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using WinSCP;
+using CertificadoOrigenDigital.Properties;
 
 namespace CertificadoOrigenDigital.Auxiliares
 {
@@ -24,9 +25,9 @@ namespace CertificadoOrigenDigital.Auxiliares
             SessionOptions sessionOptions = new SessionOptions
             {
                 Protocol = WinSCP.Protocol.Ftp,
-                HostName = "www.updates.example",
-                UserName = "<FTP_USER>",
-                Password = "<FTP_PASSWORD>"
+                HostName = Settings.Default.FtpHost,
+                UserName = Settings.Default.FtpUser,
+                Password = Settings.Default.FtpPassword
             };
 
             using (Session session = new Session())
@@ -65,9 +66,9 @@ namespace CertificadoOrigenDigital.Auxiliares
             SessionOptions sessionOptions = new SessionOptions
             {
                 Protocol = WinSCP.Protocol.Ftp,
-                HostName = "www.updates.example",
-                UserName = "<FTP_USER>",
-                Password = "<FTP_PASSWORD>"
+                HostName = Settings.Default.FtpHost,
+                UserName = Settings.Default.FtpUser,
+                Password = Settings.Default.FtpPassword
             };
 
             using (Session session = new Session())

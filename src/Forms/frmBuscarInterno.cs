@@ -2,7 +2,6 @@ using CertificadoOrigenDigital.Auxiliares;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using System;
 using System.Data;
 using System.Linq;
@@ -20,7 +19,7 @@ namespace CertificadoOrigenDigital.Forms
 
         public AuxiliaresForms Aux { get; set; } = new AuxiliaresForms();
 
-        public frmBuscarInterno(frmMain _frmCOD)
+        public frmBuscarInterno(CertificadoOrigenDigital.frmMain _frmCOD)
         {
             frmCOD = _frmCOD;
             InitializeComponent();
