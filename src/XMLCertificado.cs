@@ -42,7 +42,7 @@ namespace CertificadoOrigenDigital
             using (var w = new StreamWriter(archivo))
                 new XmlSerializer(typeof(FormularioPost)).Serialize(w, f);
 
-            var settings = new XmlReaderSettings { ValidationType = ValidationType.Schema };
+            var settings = new XmlReaderSettings { ValidationType = System.Xml.ValidationType.Schema };
             settings.Schemas.Add(null, xsd);
             string errores = "";
             settings.ValidationEventHandler += (s, e) => errores += $"{e.Message} (línea {e.Exception?.LineNumber})\n";

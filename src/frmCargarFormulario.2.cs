@@ -18,29 +18,15 @@ using CertificadoOrigenDigitalLib;
 
 using CertificadoOrigenDigitalModel.Entidades;
 using DevExpress.XtraBars.Navigation;
-using Alpha.AccesoDatos.Entidades;
 using System.ComponentModel.DataAnnotations;
 using DevExpress.XtraLayout.Utils;
-using CertificadoOrigenDigitalLib.Services.NewTypes_Services.TypesServices;
 using CertificadoOrigenDigitalDA;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using _Progress = GeneralUtilities.Progress;
-using DevExpress.Utils.DragDrop;
-using DevExpress.Internal;
-using CertificadoOrigenDigital.Reportes;
 using WinSCP;
-using static CertificadoOrigenDigital.Catalogos_COD.ExportersFunctionality.ExportersUtils;
-using CertificadoOrigenDigital.Agreements;
 using Newtonsoft.Json.Linq;
-using CertificadoOrigenDigital.Catalogos_COD.ExportersFunctionality;
-using CertificadoOrigenDigital.Catalapos_COD;
-using CertificadoOrigenDigital.COD_Controls.Flag;
 using System.Collections;
 using System.Linq.Dynamic.Core;
-using Alpha.AccesoDatosBigQuery.Model;
-using CertificadoOrigenDigitalLib.Services.GCPConnectionService;
-using Alpha.Utilidades.General;
 
 namespace CertificadoOrigenDigital
 {

@@ -1,9 +1,8 @@
-using CertificadoOrigenDigital.FormsMapping;
+using FormsMapping;
 using CertificadoOrigenDigital.Properties;
 using CertificadoOrigenDigital.ServiceReferenceGenaral;
 using CertificadoOrigenDigitalDA.DA;
 using CertificadoOrigenDigitalModel;
-using CertificadoOrigenDigitalModel.Api.Request;
 using CertificadoOrigenDigitalModel.Entidades;
 using CertificadoOrigenDigitalLib;
 using DevExpress.Utils;
@@ -27,22 +26,11 @@ using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using WinSCP;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Columns.Internal;
-using DevExpress.XtraGrid.Views.Grid.Internal;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
 using CertificadoOrigenDigitalModel.Enums;
-using CertificadoOrigenDigitalModel.GeneralLog;
-using HTMLConverter;
-using CertificadoOrigenDigitalModel.Entidades.SenSACORE;
 using System.Xml.Serialization;
-using COD.Controllers;
-using DevExpress.XtraGrid.Views.Layout;
-using CertificadoOrigenDigital.Helpers;
 using CertificadoOrigenDigital.Forms;
-using COD.Views.Certificates;
-using SACORE = COD.Controllers.SACORE;
 using useful = CertificadoOrigenDigitalModel.useful;
-using FormsUtils = COD.FormsUtils;
 
 namespace CertificadoOrigenDigital
 {

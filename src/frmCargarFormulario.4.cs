@@ -4,12 +4,10 @@ using CertificadoOrigenDigitalModel.Entidades;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using CertificadoOrigenDigitalLib;
 using CertificadoOrigenDigitalDA;
 using System;
@@ -20,15 +18,11 @@ using DevExpress.XtraBars.Navigation;
 using System.Resources;
 using System.Reflection;
 using CertificadoOrigenDigitalModel;
-using CertificadoOrigenDigitalModel.Modelo;
 using System.ComponentModel.DataAnnotations;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.ComponentModel;
 using WinSCP;
-using DevExpress.Data.Filtering;
-using Alpha.Utilidades.General;
-using CertificadoOrigenDigital.Controles.Personalizados;
 
 namespace CertificadoOrigenDigital
 {

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
 using CertificadoOrigenDigitalModel;
-using CertificadoOrigenDigitalLib.Obj;
 using CertificadoOrigenDigital.Auxiliares;
 
 namespace CertificadoOrigenDigital

@@ -15,11 +15,7 @@ using CertificadoOrigenDigital.Forms;
 using CertificadoOrigenDigitalModel.Entidades;
 using CertificadoOrigenDigitalDA;
 using CertificadoOrigenDigitalDA.DA;
-using CertificadoOrigenDigital.Utilidades;
-using CertificadoOrigenDigital.Modelo;
-using CertificadoOrigenDigital.XSDSchema;
 using CertificadoOrigenDigitalLib;
-using GeneralUtil;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
@@ -32,7 +28,6 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
 using WinSCP;
 using CertificadoOrigenDigital.Forms.frmMain;
-using DevExpress.XtraSplashScreen;
 using Newtonsoft.Json;
 
 namespace CertificadoOrigenDigital
@@ -851,6 +846,9 @@ namespace CertificadoOrigenDigital
         public string Norma = "";
 
         public frmProgress frmProg;
+
+        // Paso en curso del guardado.
+        private string textProg;
 
         #region Errores y warnings
 

@@ -1,6 +1,4 @@
-using CertificadoOrigenDigital.Wizards.Formularios.AltaManual;
 using CertificadoOrigenDigitalModel.Entidades;
-using CertificadoOrigenDigital.Archivos;
 using System.Linq;
 using CertificadoOrigenDigitalLib;
 using System;

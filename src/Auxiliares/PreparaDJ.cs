@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CertificadoOrigenDigital.Archivos;
-using CertificadoOrigenDigital.Wizards.Formularios.AltaManual;
 using CertificadoOrigenDigitalDA;
 using CertificadoOrigenDigitalDA.DA;
 using CertificadoOrigenDigitalLib;

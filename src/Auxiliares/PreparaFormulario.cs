@@ -398,6 +398,22 @@ namespace CertificadoOrigenDigital.Auxiliares
 
 
         /// <summary>
+        /// Los subítems se toman uno por uno, sin agrupar por NCM.
+        /// </summary>
+        public void PrepSubitems()
+        {
+            GroupedByNCM = false;
+        }
+
+        /// <summary>
+        /// El FormPost empieza sin archivo generado; CrearXMLCOD deja en XMLPath el XML escrito.
+        /// </summary>
+        public void AddFormPostArchivos()
+        {
+            FormPost.XMLPath = null;
+        }
+
+        /// <summary>
         /// Obtiene las descripciones NCM de los Goods de la Entity FormularioPost
         /// </summary>
         /// <param name="subitems">Items cuyas descripciones NCM se obtienen</param>

@@ -222,8 +222,10 @@ namespace DevExpress.XtraBars.Navigation
     }
 
     // SelectedPageChanging (con OldPage y Cancel) antes del cambio; SelectedPageIndexChanged después.
-    public class TabPane : TabControl
+    public class TabPane : TabControl, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         TabPage old;
         public TabPane() { Pages = new NavigationPageCollection(this); }
         public NavigationPageCollection Pages { get; }

@@ -362,12 +362,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             var c = Col(e.ColumnIndex);
             if (inVal || c == null || !g.IsCurrentCellInEditMode) return;
             var a = new BaseContainerValidateEditorEventArgs(e.FormattedValue);
-            try { a.Value = Conv(e.FormattedValue, c.ColumnType); }
+            try { if (Equals(Conv(a.Value, c.ColumnType), GetRowCellValue(e.RowIndex, c))) return; }
             catch (Exception) { a.Valid = false; a.ErrorText = "Valor no válido"; }
-            if (a.Valid && Equals(a.Value, GetRowCellValue(e.RowIndex, c))) return;
             inVal = true;
             try { ValidatingEditor?.Invoke(this, a); }
             finally { inVal = false; }
+            try { if (a.Valid) Conv(a.Value, c.ColumnType); }
+            catch (Exception) { a.Valid = false; a.ErrorText = "Valor no válido"; }
             g.CurrentCell.ErrorText = a.Valid ? "" : a.ErrorText ?? "";
             if (!a.Valid) { e.Cancel = true; return; }
             SetRowCellValue(e.RowIndex, c, a.Value);

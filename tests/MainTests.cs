@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CertificadoOrigenDigital.Properties;
+using CertificadoOrigenDigitalDA.DA;
+using CertificadoOrigenDigitalModel.Entidades;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using MySqlConnector;
+using Xunit;
+
+namespace CertificadoOrigenDigital.Tests
+{
+    /// <summary>
+    /// La ventana principal sobre internos que la prueba carga en MariaDB (claves "TM…"): inicio, búsqueda,
+    /// agrupamiento, completar países, cámara y configuración. Los diálogos modales los contesta un timer.
+    /// </summary>
+    [Collection("Ventanas")]
+    public class MainTests : IDisposable
+    {
+        private readonly List<string> mensajes = new List<string>();
+        private frmMain main;
+
+        public MainTests()
+        {
+            Assert.True(AccesoDB.Conectar("INTERNOS"));
+            Sql("DELETE FROM VELVANOR.subitems WHERE Interno LIKE @p0; DELETE FROM VELVANOR.facturas WHERE Interno LIKE @p0; DELETE FROM VELVANOR.caratulas WHERE interno LIKE @p0;" +
+                "DELETE FROM VELVANOR.paises WHERE IDPaisMaria LIKE @p0; DELETE FROM VELVANOR.provincias WHERE id LIKE @p0; DELETE FROM COD.FormAcuerdoPais WHERE Formulario LIKE @p0;" +
+                "DELETE FROM COD.Camara WHERE Nombre LIKE @p0; INSERT IGNORE INTO COD.Formulario (Name) VALUES ('TMF'); INSERT IGNORE INTO COD.Agreement (AgreementAcronym) VALUES ('ACE35');" +
+                "INSERT INTO COD.FormAcuerdoPais VALUES ('TMF', 'ACE35', 'TMPAIS'); INSERT INTO COD.Camara (Nombre) VALUES ('TM Cámara 1'), ('TM Cámara 2');" +
+                "INSERT INTO VELVANOR.paises VALUES ('TMD', 'Destino TM', 'TMPAIS', 1), ('TMO', 'Origen TM', 'TMORIG', 1); INSERT INTO VELVANOR.provincias VALUES ('TMO', 'Origen'), ('TMP', 'Otro');" +
+                "INSERT INTO VELVANOR.facturas VALUES ('TM1', 'TMF-A'), ('TM1', 'TMF-B')", "TM%");
+            foreach (var i in new[] { "TM1", "TM2", "TM3" })
+                Sql("INSERT INTO VELVANOR.caratulas (interno, fecha, idpaisdestino, DCEstMerc, DCPaisOrigen) VALUES (@p0, NOW(), 'TMD', '', '')", i);
+            // TM1: 1, 2 y 3 en estado 1 con origen permitido; 4 usado; 5 de origen no permitido. TM2: uno sin país.
+            foreach (var s in new object[][] { new object[] { "TM1", 1, "1111", 2, 100, "TMO", "1" }, new object[] { "TM1", 2, "1111", 3, 50, "TMP", "1" },
+                new object[] { "TM1", 3, "2222", 4, 70, "TMO", "1" }, new object[] { "TM1", 4, "2222", 1, 10, "TMO", "2" }, new object[] { "TM1", 5, "3333", 1, 20, "XX", "1" },
+                new object[] { "TM2", 1, "4444", 1, 30, "", "1" }, new object[] { "TM2", 2, "4444", 1, 40, "TMO", "1" } })
+                Sql("INSERT INTO VELVANOR.subitems (Interno, NroItem, NCM, Cantidad, FOB, IdPais, EstadoMerc) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", s);
+        }
+
+        public void Dispose() => main?.Dispose();
+
+        private static void Sql(string sql, params object[] valores)
+        {
+            using (var cn = new MySqlConnection(AccesoDB.Conn))
+            using (var cmd = new MySqlCommand(sql, cn))
+            {
+                for (int i = 0; i < valores.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, valores[i]);
+                cn.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        private static T Campo<T>(object o, string nombre) => (T)o.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        private static IEnumerable<Control> Controles(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controles(x)));
+
+        private static void Click(Form f, string texto) => Controles(f).OfType<Button>().First(x => x.Text == texto).PerformClick();
+
+        /// <summary>Elige en la lista de un diálogo (frmPickCamera, frmPickFactura) el elemento con ese texto y acepta.</summary>
+        private static bool Elegir(Form f, string texto)
+        {
+            var lista = Controles(f).OfType<ListBox>().First();
+            lista.SelectedIndex = Enumerable.Range(0, lista.Items.Count).First(i => lista.GetItemText(lista.Items[i]) == texto);
+            Click(f, "Aceptar");
+            return true;
+        }
+
+        /// <summary>
+        /// Corre la acción contestando cada diálogo modal que se abra: responder(form) si lo atiende; si no, OK a los
+        /// frmMessageBox (Cancelar a "Error fatal", para que no cierre la aplicación) y Cancelar a los demás.
+        /// </summary>
+        private void Atendiendo(Action accion, Func<Form, bool> responder = null)
+        {
+            var vistos = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && vistos.Add(x)).ToList())
+                    {
+                        if (f is frmMessageBox) mensajes.Add(f.Text);
+                        if (responder?.Invoke(f) != true)
+                            f.DialogResult = f is frmMessageBox && f.Text != "Error fatal" ? DialogResult.OK : DialogResult.Cancel;
+                    }
+                };
+                timer.Start();
+                accion();
+            }
+        }
+
+        private void Abrir(string interno, Func<Form, bool> responder = null)
+        {
+            main = new frmMain(interno);
+            Atendiendo(main.Show, responder);
+        }
+
+        private List<Subitem> Grilla() => (List<Subitem>)Campo<GridControl>(main, "gridControlSubitems").DataSource;
+
+        [Fact]
+        public void IniciaConInternoMostrandoLosSubitemsValidosYLosAcuerdosDelDestino()
+        {
+            Abrir("TM1", f => f is Forms.frmMain.frmPickFactura && Elegir(f, "TMF-B"));
+
+            Assert.Equal(new[] { 1, 2, 3 }, Grilla().Select(x => x.NroItem));
+            Assert.Same(main.HSubitems, Grilla());
+            Assert.All(Grilla(), x => Assert.Equal("TMF-B", x.FacturaNro));
+            Assert.Equal(new object[] { "ACE35 - TMF" }, main.RepoFormsAgreements.Items);
+            Assert.Contains("TM1", main.Text);
+        }
+
+        [Fact]
+        public void SinInternoBuscaYCargaElElegido()
+        {
+            Abrir("", f =>
+            {
+                if (!(f is Forms.frmBuscarInterno)) return false;
+                var vista = (GridView)Controles(f).OfType<GridControl>().First().MainView;
+                vista.FocusedRowHandle = Enumerable.Range(0, vista.RowCount).First(i => "TM1".Equals(vista.GetRowCellValue(i, "Interno")));
+                Controles(f).OfType<SimpleButton>().First(x => x.Name == "btnConfirm").PerformClick();
+                return true;
+            });
+
+            Assert.Equal("TM1", main.Interno);
+            Assert.Equal(3, Grilla().Count);
+            Assert.All(Grilla(), x => Assert.Equal("TMF-A", x.FacturaNro));
+        }
+
+        [Fact]
+        public void AgruparPorNCMSumaFOBYCantidadYDesagruparRestaura()
+        {
+            Abrir("TM1");
+            var combo = Controles(main).OfType<CheckedComboBoxEdit>().First();
+            var ncm = combo.Properties.GetItems().First(x => x.Description == "NCM");
+            Action cambiar = () => typeof(frmMain).GetMethod("repositoryItemCheckedComboBoxEdit1_EditValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { combo, EventArgs.Empty });
+
+            ncm.CheckState = CheckState.Checked;
+            cambiar();
+            Assert.Equal(new[] { "1111 150 5", "2222 70 4" }, Grilla().OrderBy(x => x.NCM).Select(x => $"{x.NCM} {x.FOB:0} {x.Cantidad:0}"));
+
+            ncm.CheckState = CheckState.Unchecked;
+            cambiar();
+            Assert.Same(main.HSubitems, Grilla());
+            Assert.Equal(3, Grilla().Count);
+        }
+
+        [Fact]
+        public void CompletarPaisesDeLosSubitemsQueNoLoTienen()
+        {
+            Abrir("TM2", f =>
+            {
+                if (!(f is frmCompletarPaises)) return false;
+                var vista = (GridView)Controles(f).OfType<GridControl>().First().MainView;
+                vista.SetRowCellValue(Enumerable.Range(0, vista.RowCount).First(i => string.IsNullOrEmpty((string)vista.GetRowCellValue(i, "IdPais"))), "IdPais", "TMP");
+                Click(f, "OK");
+                return true;
+            });
+
+            Assert.Contains("Error al obtener países", mensajes);
+            Assert.Equal(new[] { "TMP", "TMO" }, Grilla().Select(x => x.IdPais));
+        }
+
+        [Fact]
+        public void EligeLaCamaraYLaGuardaEnLaConfiguracion()
+        {
+            Abrir("TM1");
+            Atendiendo(Campo<BarItem>(main, "barButtonItem1").PerformClick, f => f is frmPickCamera && Elegir(f, "TM Cámara 2"));
+
+            Assert.Equal("TM Cámara 2", main.camara.Nombre);
+            Settings.Default.Reload();
+            Assert.Equal(main.camara.IDCamara, Settings.Default.Camara);
+        }
+
+        [Fact]
+        public void ConfiguracionGuardaLosValores()
+        {
+            string antes = Settings.Default.UrlSistemaInterno;
+            Abrir("TM1");
+            Atendiendo(Campo<BarItem>(main, "btnConfiguracion").PerformClick, f =>
+            {
+                Controles(f).First(x => x.Name == "txtUrlSistemaInterno").Text = "http://127.0.0.1/cod";
+                Click(f, "Guardar");
+                return true;
+            });
+
+            Settings.Default.Reload();
+            Assert.Equal("http://127.0.0.1/cod", Settings.Default.UrlSistemaInterno);
+            Settings.Default.UrlSistemaInterno = antes;
+            Settings.Default.Save();
+        }
+
+        [Theory]
+        [InlineData("TM9")] // interno desconocido
+        [InlineData("TM3")] // carátula sin subítems
+        public void InternoSinSubitemsAvisaYDejaBuscarOtro(string interno)
+        {
+            Abrir(interno);
+
+            Assert.Contains("Sin subítems", mensajes);
+            Assert.Null(Grilla());
+            Assert.True(Campo<Control>(main, "ribbCtrl").Enabled);
+        }
+    }
+}
