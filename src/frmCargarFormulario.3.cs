@@ -331,9 +331,8 @@ namespace CertificadoOrigenDigital
                     }
                 };
 
-                // This passes the raw schema setting (noPAC) as the schema argument, while
-                // GenerarXMLSingle passes TargetXSD.
-                responses.Add(XMLCertificado.CrearXMLCOD(formularioPost, xmlPath, noPAC, out ver));
+                // Each certificate is validated against TargetXSD, as in GenerarXMLSingle.
+                responses.Add(XMLCertificado.CrearXMLCOD(formularioPost, xmlPath, TargetXSD, out ver));
             }
 
             // The lists are restored before errors are reported or GoOn runs, so later steps see

@@ -53,8 +53,9 @@ namespace CertificadoOrigenDigital
                 InitializeErrors();
                 FormAgreement = Tuple.Create<Formulario, Agreement>(formularioPost.formulario, formularioPost.agreement);
                 FromFormPostGoodsToGoodsCollection();
-                SetObligatoryAndOptionals();
+                ResolveXSDAndMapping();
                 Prep.CrearFormulario(formularioPost, Interno, formularioPost.CODVer);
+                SetObligatoryAndOptionals();
                 FromFormPostToControls();
                 ForceInitialize();
                 CleanTabs();
@@ -76,10 +77,11 @@ namespace CertificadoOrigenDigital
             {
                 InitializeErrors();
                 ResolveXSDAndMapping();
-                SetObligatoryAndOptionals();
                 FromSubToSubCOD();
                 FromFacturaToInvoice(frmCOD.FacturasSubitems);
                 await CallPrepForm();
+                // The controls are bound after CallPrepForm, so they show the prepared values.
+                SetObligatoryAndOptionals();
                 FromFormPostToControls();
                 ForceInitialize();
                 CleanTabs();

@@ -343,7 +343,7 @@ namespace CertificadoOrigenDigital
 
             // Puts a "Seleccione una opción" entry with an empty id at index 0, so SelectedIndex 0
             // below shows the prompt instead of a real type.
-            camara.Tipocertificado.Insert(0, camara.Tipocertificado[0]);
+            camara.Tipocertificado.Insert(0, new TipoCertificado());
             camara.Tipocertificado[0].COD_DescripcionTipoCertificadoOrigen = "Seleccione una opción";
             camara.Tipocertificado[0].COD_IdDescripcionTipoCertificadoOrigen = "";
 

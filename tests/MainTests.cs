@@ -86,8 +86,12 @@ namespace CertificadoOrigenDigital.Tests
                     foreach (var f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && vistos.Add(x)).ToList())
                     {
                         if (f is frmMessageBox) mensajes.Add(f.Text);
-                        if (responder?.Invoke(f) != true)
-                            f.DialogResult = f is frmMessageBox && f.Text != "Error fatal" ? DialogResult.OK : DialogResult.Cancel;
+                        // Fuera del Tick, para que los diálogos que abra la respuesta también se atiendan.
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            if (responder?.Invoke(f) != true)
+                                f.DialogResult = f is frmMessageBox && f.Text != "Error fatal" ? DialogResult.OK : DialogResult.Cancel;
+                        }));
                     }
                 };
                 timer.Start();
@@ -175,6 +179,7 @@ namespace CertificadoOrigenDigital.Tests
             Assert.Equal("TM Cámara 2", main.camara.Nombre);
             Settings.Default.Reload();
             Assert.Equal(main.camara.IDCamara, Settings.Default.Camara);
+            Assert.NotEmpty(Settings.Default.XSDCOD); // las demás no quedan vacías al guardar (Mono)
         }
 
         [Fact]
