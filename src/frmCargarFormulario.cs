@@ -411,11 +411,13 @@ namespace CertificadoOrigenDigital
             #region Add Invoices
 
             // Invoices come from the Factura table for this Interno. The grid shows the raw rows,
-            // while formularioPost.Invoices only gets their numbers.
+            // while formularioPost.Invoices only gets their numbers. A regenerated COD keeps the
+            // saved invoices, with their dates and ids.
             var aux = Aux.GetEntityList<Factura>(new FacturaDA(), new Factura(), Interno);
 
             gridControlInvoices.DataSource = aux;
-            FromFacturaToInvoice(aux);
+            if (!Regenerating)
+                FromFacturaToInvoice(aux);
 
             try
             {

@@ -137,9 +137,18 @@ namespace CertificadoOrigenDigital.Tests
         }
 
         [Fact]
-        public void AgruparPorNCMSumaFOBYCantidadYDesagruparRestaura()
+        public void FacturaPorMenuEnLasCeldasElegidasYAgruparPorNCMSumaFOBYCantidad()
         {
             Abrir("TM1");
+            var grilla = Campo<GridControl>(main, "gridControlSubitems");
+            var vista = (GridView)grilla.MainView;
+            vista.ClearSelection();
+            vista.SelectCell(0, vista.Columns["FacturaNro"]);
+            vista.SelectCell(2, vista.Columns["FacturaNro"]);
+            var menu = grilla.ContextMenuStrip; // el clic en un ítem del menú (PerformClick no lanza ItemClicked en Mono)
+            typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().First(x => x.Text == "TMF-B")) });
+            Assert.Equal(new[] { "TMF-B", "TMF-A", "TMF-B" }, Grilla().Select(x => x.FacturaNro));
+
             var combo = Controles(main).OfType<CheckedComboBoxEdit>().First();
             var ncm = combo.Properties.GetItems().First(x => x.Description == "NCM");
             Action cambiar = () => typeof(frmMain).GetMethod("repositoryItemCheckedComboBoxEdit1_EditValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { combo, EventArgs.Empty });
@@ -155,19 +164,22 @@ namespace CertificadoOrigenDigital.Tests
         }
 
         [Fact]
-        public void CompletarPaisesDeLosSubitemsQueNoLoTienen()
+        public void CompletarPaisesDeLosSubitemsQueNoLoTienenConEdicionMultiple()
         {
             Abrir("TM2", f =>
             {
                 if (!(f is frmCompletarPaises)) return false;
+                // Con las dos celdas de país seleccionadas, lo que se elige en una se copia a la otra.
                 var vista = (GridView)Controles(f).OfType<GridControl>().First().MainView;
-                vista.SetRowCellValue(Enumerable.Range(0, vista.RowCount).First(i => string.IsNullOrEmpty((string)vista.GetRowCellValue(i, "IdPais"))), "IdPais", "TMP");
+                vista.SelectCell(0, vista.Columns["IdPais"]);
+                vista.SelectCell(1, vista.Columns["IdPais"]);
+                vista.SetRowCellValue(0, "IdPais", "TMP");
                 Click(f, "OK");
                 return true;
             });
 
             Assert.Contains("Error al obtener países", mensajes);
-            Assert.Equal(new[] { "TMP", "TMO" }, Grilla().Select(x => x.IdPais));
+            Assert.Equal(new[] { "TMP", "TMP" }, Grilla().Select(x => x.IdPais));
         }
 
         [Fact]
