@@ -63,7 +63,7 @@ namespace CertificadoOrigenDigital.Tests
 
         private static void Click(Form f, string texto) => Controles(f).OfType<Button>().First(x => x.Text == texto).PerformClick();
 
-        /// <summary>Elige en la lista de un diálogo (frmPickCamera, frmPickFactura) el elemento con ese texto y acepta.</summary>
+        /// <summary>Elige en la lista de un diálogo (frmPickFactura) el elemento con ese texto y acepta.</summary>
         private static bool Elegir(Form f, string texto)
         {
             var lista = Controles(f).OfType<ListBox>().First();
@@ -183,12 +183,27 @@ namespace CertificadoOrigenDigital.Tests
         }
 
         [Fact]
-        public void EligeLaCamaraYLaGuardaEnLaConfiguracion()
+        public void CamarasAltaModificacionBajaYEleccionGuardadaEnLaConfiguracion()
         {
             Abrir("TM1");
-            Atendiendo(Campo<BarItem>(main, "barButtonItem1").PerformClick, f => f is frmPickCamera && Elegir(f, "TM Cámara 2"));
+            Atendiendo(Campo<BarItem>(main, "barButtonItem1").PerformClick, f =>
+            {
+                if (!(f is frmPickCamera)) return false;
+                var vista = (GridView)Controles(f).OfType<GridControl>().First().MainView;
+                Func<string, int> fila = n => Enumerable.Range(0, vista.RowCount).First(i => n.Equals(vista.GetRowCellValue(i, "Nombre")));
+                Click(f, "Nueva");
+                vista.SetRowCellValue(fila("Nueva cámara"), "Nombre", "TM Cámara 3");
+                vista.FocusedRowHandle = fila("TM Cámara 1");
+                Click(f, "Borrar");
+                vista.FocusedRowHandle = fila("TM Cámara 3");
+                Click(f, "Aceptar");
+                return true;
+            });
 
-            Assert.Equal("TM Cámara 2", main.camara.Nombre);
+            var tm = new[] { "TM Cámara 2", "TM Cámara 3" };
+            Assert.Equal(tm, new CamaraDA().GetAllFromCOD().Select(x => x.Nombre).Where(x => x.StartsWith("TM")));
+            Assert.Equal(tm, main.Camaras.Select(x => x.Nombre).Where(x => x.StartsWith("TM")));
+            Assert.Equal("TM Cámara 3", main.camara.Nombre);
             Settings.Default.Reload();
             Assert.Equal(main.camara.IDCamara, Settings.Default.Camara);
             Assert.NotEmpty(Settings.Default.XSDCOD); // las demás no quedan vacías al guardar (Mono)

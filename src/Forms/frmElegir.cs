@@ -7,25 +7,32 @@ namespace CertificadoOrigenDigital.Forms
     {
         protected ListBox lista = new ListBox { Dock = DockStyle.Fill };
 
-        public frmElegir(string title, object items, string displayMember)
+        public frmElegir(string title, object items, string displayMember) : this(title, null)
+        {
+            lista.DisplayMember = displayMember;
+            lista.DataSource = items;
+        }
+
+        // vista: el control que muestra los elementos (la lista si es null).
+        protected frmElegir(string title, Control vista)
         {
             Text = title;
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new System.Drawing.Size(360, 260);
-            lista.DisplayMember = displayMember;
-            lista.DataSource = items;
             var ok = new Button { Text = "Aceptar", Dock = DockStyle.Bottom };
             var cancel = new Button { Text = "Cancelar", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
             ok.Click += (s, e) =>
             {
-                if (lista.SelectedItem == null) return;
+                if (Elegido == null) return;
                 Aceptar();
                 DialogResult = DialogResult.OK;
             };
-            Controls.AddRange(new Control[] { lista, ok, cancel });
+            Controls.AddRange(new Control[] { vista ?? lista, ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
         }
+
+        protected virtual object Elegido => lista.SelectedItem;
 
         protected virtual void Aceptar() { }
     }

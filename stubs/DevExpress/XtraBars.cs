@@ -64,10 +64,10 @@ namespace DevExpress.XtraBars
         }
     }
 
-    // Título y editor del repositorio (Edit) dentro de la cinta.
+    // Título (en una línea) y, debajo, el editor del repositorio (Edit) dentro de la cinta.
     public class BarEditItem : BarItem
     {
-        readonly FlowLayoutPanel box = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+        readonly Panel box = new Panel();
         readonly Label lbl = new Label { AutoSize = true };
         RepositoryItem ed;
         Control editor;
@@ -78,12 +78,12 @@ namespace DevExpress.XtraBars
         public BarEditItem()
         {
             box.Controls.Add(lbl);
-            Item = new ToolStripControlHost(box);
+            Item = new ToolStripControlHost(box) { AutoSize = false };
             lbl.Click += (s, e) => PerformClick();
         }
 
         public event EventHandler EditValueChanged;
-        public int EditWidth { get => width; set { width = value; if (editor != null) editor.Width = value; } }
+        public int EditWidth { get => width; set { width = value; if (editor != null) editor.Width = value; Acomodar(); } }
 
         public object EditValue
         {
@@ -120,10 +120,19 @@ namespace DevExpress.XtraBars
                     EditValueChanged?.Invoke(this, EventArgs.Empty);
                 };
                 box.Controls.Add(editor);
+                Acomodar();
             }
         }
 
-        internal override void Update() { base.Update(); lbl.Text = Caption; }
+        internal override void Update() { base.Update(); lbl.Text = Caption; Acomodar(); }
+
+        void Acomodar()
+        {
+            var t = lbl.PreferredSize;
+            lbl.Size = t;
+            if (editor != null) editor.Location = new Point(0, t.Height + 3);
+            Item.Size = box.Size = new Size(Math.Max(t.Width, width), t.Height + 3 + (editor?.Height ?? 0));
+        }
     }
 }
 

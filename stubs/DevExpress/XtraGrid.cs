@@ -97,6 +97,7 @@ namespace DevExpress.XtraGrid.Columns
             if (g == null) return;
             var t = ColumnType;
             object kind = ed ?? (object)(t == typeof(bool) || t == typeof(bool?));
+            bool enlazar = Col == null || !Equals(kind, built) || Col.DataPropertyName != fn;
             if (Col == null || !Equals(kind, built))
             {
                 var n = ed is RepositoryItemComboBox || ed is RepositoryItemLookUpEdit ? new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing }
@@ -119,6 +120,7 @@ namespace DevExpress.XtraGrid.Columns
                 if (ed is RepositoryItemLookUpEdit lu) { c.DataSource = lu.DataSource; c.ValueMember = lu.ValueMember; c.DisplayMember = lu.DisplayMember; }
                 else { c.Items.Clear(); c.Items.AddRange(((RepositoryItemComboBox)ed).Items.ToArray()); }
             }
+            if (enlazar && g.DataSource != null) View.Rebind(); // Mono enlaza la columna sólo al asignar el origen
         }
     }
 
@@ -421,9 +423,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (p.IsBrowsable) Columns.Add(new GridColumn { FieldName = p.Name, Caption = p.DisplayName, Name = "col" + p.Name });
             g.MultiSelect = OptionsSelection.MultiSelect;
             g.SelectionMode = OptionsSelection.MultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
+            g.DataSource = null;
             foreach (var c in Columns) c.Sync();
-            if (g.DataSource != bs) g.DataSource = bs;
             Fill();
+            g.DataSource = bs; // Mono enlaza las columnas con las propiedades sólo al asignar el origen
         }
 
         static IList ToList(IEnumerable e, Type t)
@@ -432,6 +435,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (var o in e) l.Add(o);
             return l;
         }
+
+        internal void Rebind() { G.DataSource = null; G.DataSource = bs; }
 
         // Filas mostradas: el origen tal cual o una copia ordenada por la columna de orden.
         void Fill()
