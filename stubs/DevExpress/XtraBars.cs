@@ -69,6 +69,7 @@ namespace DevExpress.XtraBars
     {
         readonly Panel box = new Panel();
         readonly Label lbl = new Label { AutoSize = true };
+        readonly ToolTip tip = new ToolTip { ShowAlways = true };
         RepositoryItem ed;
         Control editor;
         object val;
@@ -119,12 +120,21 @@ namespace DevExpress.XtraBars
                     value.RaiseEditValueChanged(c);
                     EditValueChanged?.Invoke(this, EventArgs.Empty);
                 };
+                // La lista desplegada tan ancha como su texto más largo (p. ej. las rutas de los XSD).
+                // (Mono la toma antes de DropDown.)
+                if (editor is ComboBox cb)
+                {
+                    EventHandler ancho = (s, e) => cb.DropDownWidth = cb.Items.Cast<object>().Select(o => TextRenderer.MeasureText(cb.GetItemText(o), cb.Font).Width + 20).Concat(new[] { cb.Width }).Max();
+                    ancho(null, null);
+                    cb.Enter += ancho;
+                }
                 box.Controls.Add(editor);
                 Acomodar();
             }
         }
 
-        internal override void Update() { base.Update(); lbl.Text = Caption; Acomodar(); }
+        // La ayuda sólo sobre el título: en Mono la de la cinta queda abierta encima de la lista desplegada.
+        internal override void Update() { base.Update(); tip.SetToolTip(lbl, Item.ToolTipText); Item.ToolTipText = null; lbl.Text = Caption; Acomodar(); }
 
         void Acomodar()
         {
