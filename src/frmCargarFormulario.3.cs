@@ -240,10 +240,10 @@ namespace CertificadoOrigenDigital
                     }
                 }
 
-                TargetMappingJson = settings + "\\MAPEO_" + TargetXSD + ".json";
+                TargetMappingJson = settings + "\\MAPEO_" + Path.GetFileName(TargetXSD) + ".json";
                 if (!File.Exists(TargetMappingJson))
                 {
-                    TargetMappingJson = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\MAPEO_" + TargetXSD + ".json";
+                    TargetMappingJson = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\MAPEO_" + Path.GetFileName(TargetXSD) + ".json";
                     if (!File.Exists(TargetMappingJson))
                     {
                         CloseProgressFormIfAvailable();

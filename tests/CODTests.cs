@@ -1,0 +1,319 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Schema;
+using CertificadoOrigenDigital.Auxiliares;
+using CertificadoOrigenDigital.Properties;
+using CertificadoOrigenDigitalDA.DA;
+using CertificadoOrigenDigitalModel.Entidades;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using FormsMapping;
+using MySqlConnector;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace CertificadoOrigenDigital.Tests
+{
+    /// <summary>
+    /// Generar COD y Regenerar COD sobre el interno "TC1" que la prueba carga en MariaDB: desde la ventana
+    /// principal hasta las filas BASE/Goods/Invoice y el XML validado contra el XSD. Un timer contesta los diálogos.
+    /// </summary>
+    [Collection("Ventanas")]
+    public class CODTests : IDisposable
+    {
+        private const BindingFlags Privado = BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly string carpeta = Path.Combine(Path.GetTempPath(), "CODTests");
+        private readonly List<string> mensajes = new List<string>();
+        private readonly string xsd = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cod_ver_sin_firma_4.1.1.xsd");
+        private frmMain main;
+
+        public CODTests()
+        {
+            Assert.True(AccesoDB.Conectar("INTERNOS"));
+            Sql("DELETE FROM COD.Goods WHERE Interno = @p0; DELETE FROM COD.Invoice WHERE Interno = @p0; DELETE FROM COD.BASE WHERE Interno = @p0;" +
+                "DELETE FROM VELVANOR.subitems WHERE Interno = @p0; DELETE FROM VELVANOR.facturas WHERE Interno = @p0; DELETE FROM VELVANOR.caratulas WHERE interno = @p0;" +
+                "DELETE FROM COD.Camara WHERE Nombre = @p0; DELETE FROM COD.Exporter WHERE ExporterBusinessName = @p0; DELETE FROM COD.Importer WHERE ImporterBusinessName = @p0;" +
+                "DELETE FROM COD.ThirdOp WHERE ThirdOpBusinessName = @p0;" +
+                "REPLACE INTO VELVANOR.paises VALUES ('TCD', 'Chile TC', 'CHILE', 1); REPLACE INTO VELVANOR.provincias VALUES ('TCO', 'Origen TC');" +
+                "REPLACE INTO VELVANOR.unidades VALUES ('TCU', 'KG', 'Kilogramo'); REPLACE INTO VELVANOR.COD_DescripcionNormasOrigen VALUES ('TCN', 'Art. 3 a)', ''), ('TCM', 'Art. 3 b)', '');" +
+                "REPLACE INTO COD.Formulario VALUES ('F35'); REPLACE INTO COD.Agreement VALUES ('ACE35', 'ACE 35'); REPLACE INTO COD.FormAcuerdoPais VALUES ('F35', 'ACE35', 'CHILE');" +
+                "INSERT INTO VELVANOR.caratulas (interno, fecha, idpaisdestino, DCPaisDestino, DCEstMerc, DCPaisOrigen, fobcoddivisas) VALUES (@p0, NOW(), 'TCD', 'TCD', '1', 'TCO', 'DOL');" +
+                "INSERT INTO VELVANOR.facturas VALUES (@p0, 'TC-A'), (@p0, 'TC-B');" +
+                "INSERT INTO VELVANOR.subitems (Interno, NroItem, Descripcion, NCM, IDNormasOrigenNCM, IdUnidad, Cantidad, FOB, IdPais, EstadoMerc, FacturaNro) VALUES" +
+                " (@p0, 1, 'Tornillos', '7318.15', 'TCN', 'TCU', 10, 100, 'TCO', '1', 'TC-A'), (@p0, 2, 'Tuercas', '7318.16', 'TCN', 'TCU', 5, 40, 'TCO', '1', 'TC-B');" +
+                "INSERT INTO COD.Camara (Nombre, Opcion, RequiereFirma) VALUES (@p0, 0, 1);" +
+                "INSERT INTO COD.Exporter VALUES (NULL, @p0, '30-1', 'Calle 1', 'Rosario', 'Centro', 'ARGENTINA', '341-1', NULL, 'exp@tc.com', 'http://tc.com');" +
+                "INSERT INTO COD.Importer VALUES (NULL, @p0, '76-1', 'Calle 2', 'Santiago', 'Centro', 'CHILE', '56-1', NULL, 'imp@tc.cl', 'http://tc.cl');" +
+                "INSERT INTO COD.ThirdOp VALUES (NULL, @p0, 'Calle 3', 'URUGUAY', 'T-1', NULL, '1')", "TC1");
+            Settings.Default.Camara = Escalar("SELECT IDCamara FROM COD.Camara WHERE Nombre = 'TC1'").ToString();
+            Settings.Default.COD = carpeta;
+            if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
+            Directory.CreateDirectory(carpeta);
+        }
+
+        public void Dispose()
+        {
+            foreach (var f in Application.OpenForms.Cast<Form>().Where(x => x != main).ToList()) f.Dispose();
+            main?.Dispose();
+        }
+
+        private static MySqlCommand Comando(MySqlConnection cn, string sql, object[] valores)
+        {
+            var cmd = new MySqlCommand(sql, cn);
+            for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("@p" + i, valores[i]);
+            return cmd;
+        }
+
+        private static void Sql(string sql, params object[] valores)
+        {
+            using (var cn = new MySqlConnection(AccesoDB.Conn)) { cn.Open(); Comando(cn, sql, valores).ExecuteNonQuery(); }
+        }
+
+        private static object Escalar(string sql, params object[] valores)
+        {
+            using (var cn = new MySqlConnection(AccesoDB.Conn)) { cn.Open(); return Comando(cn, sql, valores).ExecuteScalar(); }
+        }
+
+        private static T Campo<T>(object o, string nombre) => (T)o.GetType().GetField(nombre, Privado).GetValue(o);
+
+        private static IEnumerable<Control> Controles(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controles(x)));
+
+        private static T Control<T>(Form f, string nombre) where T : Control => (T)f.Controls.Find(nombre, true).First();
+
+        private static void Esperar(Func<bool> listo)
+        {
+            var limite = DateTime.Now.AddSeconds(90);
+            while (!listo())
+            {
+                Assert.True(DateTime.Now < limite, "Tiempo agotado");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Corre la acción contestando los diálogos modales: Aceptar a la carpeta del XML (queda Settings.COD) y a los
+        /// frmMessageBox, Cancelar a firmar y a la DJ; responder(form) atiende los que quiera antes.
+        /// </summary>
+        private void Atendiendo(Action accion, Func<Form, bool> responder = null)
+        {
+            var vistos = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && vistos.Add(x)).ToList())
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            string texto = string.Join(" ", Controles(f).Select(x => x.Text));
+                            mensajes.Add(texto);
+                            if (responder?.Invoke(f) == true) return;
+                            if (f is frmMessageBox)
+                                f.DialogResult = texto.Contains("firmarlo") || texto.Contains("Declaración Jurada") ? DialogResult.Cancel : DialogResult.OK;
+                            else
+                                Controles(f).OfType<Button>().First(x => x.Text == "OK").PerformClick();
+                        }));
+                };
+                timer.Start();
+                accion();
+            }
+        }
+
+        /// <summary>"Generar COD" de la ventana principal con los subítems de TC1 y ACE35 - F35, y Guardar del formulario.</summary>
+        private frmCargarFormulario AbrirCOD()
+        {
+            main = new frmMain("TC1");
+            frmCargarFormulario cod = null;
+            Atendiendo(() =>
+            {
+                main.Show();
+                ((List<Subitem>)Campo<GridControl>(main, "gridControlSubitems").DataSource).ForEach(x => x.Incluir = true);
+                Campo<BarEditItem>(main, "cboFormulariosAcuerdos").EditValue = "ACE35 - F35";
+                Campo<BarItem>(main, "btnGenerarCOD").PerformClick();
+                cod = Application.OpenForms.OfType<frmCargarFormulario>().Single();
+                Guardar(cod);
+            });
+            return cod;
+        }
+
+        private static void Guardar(frmCargarFormulario cod)
+        {
+            typeof(Control).GetMethod("OnMouseClick", Privado).Invoke(Control<Control>(cod, "btnGuardarCOD"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            Esperar(() => cod.StartUpChangesDone);
+        }
+
+        /// <summary>Lo que completa el usuario: fechas de factura, tercer operador (que F35 pide) y transporte.</summary>
+        private static void Completar(frmCargarFormulario cod)
+        {
+            var facturas = Campo<GridView>(cod, "gridViewInvoices");
+            for (int i = 0; i < facturas.RowCount; i++) facturas.SetRowCellValue(i, "InvoiceDate", new DateTime(2026, 1, 2));
+            foreach (var flag in new[] { "cboExportersFlag", "cboImportersFlag", "cboThirdOpFlag" })
+            {
+                var combo = Control<ComboBox>(cod, flag);
+                combo.SelectedIndex = combo.FindStringExact("TC1");
+            }
+            typeof(frmCargarFormulario).GetMethod("btnDuplicarConsignee_ItemClick", Privado).Invoke(cod, new object[] { null, EventArgs.Empty });
+            Control<Control>(cod, "txtTransportMeans").Text = "Marítimo";
+        }
+
+        private void Finalizar(frmCargarFormulario cod, int archivos)
+        {
+            Atendiendo(() =>
+            {
+                Campo<BarItem>(cod, "btnFinalizar").PerformClick();
+                Esperar(() => Directory.GetFiles(carpeta).Length == archivos && !Application.OpenForms.Cast<Form>().Any(x => x.Modal));
+            });
+        }
+
+        private string Valida(string xml)
+        {
+            var settings = new XmlReaderSettings { ValidationType = System.Xml.ValidationType.Schema };
+            settings.Schemas.Add(null, xsd);
+            string errores = "";
+            settings.ValidationEventHandler += (s, e) => errores += e.Message;
+            using (var r = XmlReader.Create(xml, settings)) while (r.Read()) { }
+            return errores;
+        }
+
+        private static long Filas(string tabla, decimal? idcod) => Convert.ToInt64(Escalar($"SELECT COUNT(*) FROM COD.{tabla} WHERE IDCOD = @p0", idcod));
+
+        [Fact]
+        public void GenerarCODGuardaBaseMercaderiasYFacturasYEscribeElXMLValido()
+        {
+            var cod = AbrirCOD();
+            decimal? idcod = cod.CODIdentity;
+            // Guardar ya dejó la fila BASE; las páginas son las de F35 (sin productores, representante ni operador de un tercer país).
+            Assert.Equal("F35", Escalar("SELECT NombreFormulario FROM COD.BASE WHERE IDCOD = @p0", idcod));
+            Assert.Equal(new[] { "General", "Exportador", "Importador", "Consignatario", "Transporte", "Tercer operador", "Observaciones", "Mercaderías" },
+                Campo<TabControl>(cod, "tabGrupos").TabPages.Cast<TabPage>().Select(x => x.Text));
+            Assert.Equal("ACE 35", Control<Control>(cod, "txtAgreementName").Text);
+            Completar(cod);
+
+            // Normas de origen para todos los ítems.
+            Atendiendo(() => typeof(frmCargarFormulario).GetMethod("btnNormas_Click", Privado).Invoke(cod, new object[] { null, EventArgs.Empty }), f =>
+            {
+                var lista = Controles(f).OfType<ListBox>().First();
+                lista.SelectedIndex = lista.FindStringExact("Art. 3 b)");
+                Controles(f).OfType<CheckBox>().First().Checked = true;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
+            Finalizar(cod, 1);
+
+            Assert.Contains(mensajes, x => x.Contains("firmarlo"));
+            Assert.Contains(mensajes, x => x.Contains("Declaración Jurada"));
+            Assert.Equal(2, Filas("Goods", idcod));
+            Assert.Equal(2, Filas("Invoice", idcod));
+            Assert.Equal("Marítimo", Escalar("SELECT TransportMeans FROM COD.BASE WHERE IDCOD = @p0", idcod));
+            string xml = Path.Combine(carpeta, "COD_TC1.xml");
+            Assert.Equal("", Valida(xml));
+            var doc = new XmlDocument();
+            doc.Load(xml);
+            Assert.Equal("ACE35", doc.SelectSingleNode("/FormularioPost/AgreementAcronym").InnerText);
+            Assert.Equal("TC1", doc.SelectSingleNode("/FormularioPost/ExporterBusinessName").InnerText);
+            Assert.Equal(new[] { "Art. 3 b)", "Art. 3 b)" }, doc.SelectNodes("//Goods/Goods/GoodsItemOriginRules").Cast<XmlNode>().Select(x => x.InnerText));
+        }
+
+        [Fact]
+        public void UnCampoRequeridoVacioBloqueaFinalizarConElErrorDeSuPagina()
+        {
+            var cod = AbrirCOD();
+            Completar(cod);
+            Control<Control>(cod, "txtTransportMeans").Text = "";
+            Atendiendo(() => Campo<BarItem>(cod, "btnFinalizar").PerformClick());
+
+            Assert.Contains(mensajes, x => x.Contains("Hay campos inválidos") && x.Contains("-Transporte"));
+            Assert.Empty(Directory.GetFiles(carpeta));
+            Assert.Equal(0, Filas("Goods", cod.CODIdentity));
+        }
+
+        [Fact]
+        public void UnCODPorFacturaEscribeUnXMLValidoPorCadaFactura()
+        {
+            var cod = AbrirCOD();
+            Completar(cod);
+            Campo<BarEditItem>(cod, "chkUnCODFactura").EditValue = true;
+            Finalizar(cod, 2);
+
+            Assert.Equal(new[] { "COD_TC1_TC-A.xml", "COD_TC1_TC-B.xml" }, Directory.GetFiles(carpeta).Select(Path.GetFileName).OrderBy(x => x));
+            Assert.All(Directory.GetFiles(carpeta), x => Assert.Equal("", Valida(x)));
+        }
+
+        [Fact]
+        public void RegenerarDesdeUnaBASEGuardadaYBorrarla()
+        {
+            object exportador = Escalar("SELECT IDExportador FROM COD.Exporter WHERE ExporterBusinessName = 'TC1'");
+            Sql("INSERT INTO COD.BASE (Interno, NombreFormulario, CODVer, AgreementAcronym, TransportMeans, TransportCountryDestination, CountryOfOrigin, IDExportador, IDCamara)" +
+                " VALUES ('TC1', 'F35', '4.1.1', 'ACE35', 'Aéreo', 'CHILE', 'ARGENTINA', @p0, @p1)", exportador, Settings.Default.Camara);
+            object idcod = Escalar("SELECT MAX(IDCOD) FROM COD.BASE WHERE Interno = 'TC1'");
+            Sql("INSERT INTO COD.Goods (IDCOD, Interno, GoodsItemCode, GoodsItemName, GoodsItemMeasureUnit, GoodsItemWeightAmount, GoodsItemFOB, GoodsItemOriginRules, InvoiceNo)" +
+                " VALUES (@p0, 'TC1', '7318.15', 'Tornillos', 'KG', 10, 100, 'Art. 3 a)', 'TC-A');" +
+                "INSERT INTO COD.Invoice (IDCOD, Interno, InvoiceNo, InvoiceDate) VALUES (@p0, 'TC1', 'TC-A', '2026-01-02')", idcod);
+
+            var historico = new Forms.frmMain.frmCODHistorico();
+            Atendiendo(historico.Show);
+            var vista = Campo<GridView>(historico, "gridViewCODs");
+            vista.FocusedRowHandle = Enumerable.Range(0, vista.RowCount).First(i => Convert.ToDecimal(idcod).Equals(vista.GetRowCellValue(i, "IDCOD")));
+            Atendiendo(() => Campo<Button>(historico, "btnConfirm").PerformClick(), f =>
+            {
+                if (!(f is frmCargarFormulario cod)) return false;
+                Guardar(cod);
+                Assert.Equal("TC1", Control<Control>(cod, "txtExporterBusinessName").Text);
+                Assert.Equal("Aéreo", Control<Control>(cod, "txtTransportMeans").Text);
+                Assert.Equal(new DateTime(2026, 1, 2), cod.formularioPost.Invoices.Single().InvoiceDate);
+                Completar(cod);
+                Campo<BarItem>(cod, "btnFinalizar").PerformClick();
+                Esperar(() => Directory.GetFiles(carpeta).Length == 1);
+                cod.Close();
+                return true;
+            });
+
+            Assert.Equal("", Valida(Path.Combine(carpeta, "COD_TC1_TC-A.xml")));
+            Assert.Equal(1, Filas("Goods", Convert.ToDecimal(idcod)));
+            Assert.Equal(1, Filas("Invoice", Convert.ToDecimal(idcod)));
+
+            Atendiendo(() => Campo<Button>(historico, "btnBorrar").PerformClick());
+            Assert.Equal(0L, Convert.ToInt64(Escalar("SELECT COUNT(*) FROM COD.BASE WHERE IDCOD = @p0", idcod)));
+        }
+
+        [Fact]
+        public void ElMapeoSeSiembraPorFormularioYLaVersionSaleDelXSDElegido()
+        {
+            var mapa = new FormMap();
+            FormMapSeeder.SeedFromJson(mapa, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MAPEO_cod_ver_sin_firma_4.1.1.xsd.json"));
+            Assert.Equal("M", mapa.GetRequirement("f35", "consigneebusinessname"));
+            Assert.Equal("NC", mapa.GetRequirement("F13", "ConsigneeBusinessName"));
+            Assert.Equal("M", mapa.GetFormSpec("F60")["SubscriberSubmitterName"]);
+
+            // Un XSD elegido con su mapeo al lado da la versión por el nombre; sin elegir, 4.1.1 junto al ejecutable.
+            string elegido = Path.Combine(carpeta, "cod_ver_sin_firma_4.1.3.xsd");
+            File.Copy(xsd, elegido);
+            File.WriteAllText(Path.Combine(carpeta, "MAPEO_cod_ver_sin_firma_4.1.3.xsd.json"), "{\"formsOrder\":[\"F35\"],\"rows\":{\"TransportMeans\":[\"O\"]}}");
+            var cod = new frmCargarFormulario(new FormularioPost(), null) { SelectedXsdPath = elegido };
+            MethodInfo resolver = typeof(frmCargarFormulario).GetMethod("ResolveXSDAndMapping", Privado);
+            resolver.Invoke(cod, null);
+            Assert.Equal("4.1.3", cod.formularioPost.CODVer);
+            Assert.Equal("O", Campo<FormMap>(cod, "MapeoCod").GetRequirement("F35", "TransportMeans"));
+
+            cod.SelectedXsdPath = null;
+            resolver.Invoke(cod, null);
+            Assert.Equal("4.1.1", cod.formularioPost.CODVer);
+            Assert.EndsWith("cod_ver_sin_firma_4.1.1.xsd", Campo<string>(cod, "TargetXSD"));
+            cod.Dispose();
+
+            // La BASE toma la fecha final del certificado y cuenta productores.
+            var f = new FormularioPost { CertificateInitialDate = new DateTime(2026, 1, 1), CertificateFinalDate = new DateTime(2026, 6, 30), formulario = new Formulario { Name = "F33" } };
+            f.Producers.AddRange(new[] { new Producer(), new Producer() });
+            PreparaBASE.SetBase(f);
+            Assert.Equal(new DateTime(2026, 6, 30), f.Base.CertificateFinalDate);
+            Assert.Equal("2", f.Base.ProducerQty);
+        }
+    }
+}
