@@ -134,6 +134,7 @@ namespace CertificadoOrigenDigital.Tests
             Atendiendo(() =>
             {
                 main.Show();
+                Campo<BarEditItem>(main, "cboXsd").EditValue = xsd;
                 ((List<Subitem>)Campo<GridControl>(main, "gridControlSubitems").DataSource).ForEach(x => x.Incluir = true);
                 Campo<BarEditItem>(main, "cboFormulariosAcuerdos").EditValue = "ACE35 - F35";
                 Campo<BarItem>(main, "btnGenerarCOD").PerformClick();
@@ -298,12 +299,12 @@ namespace CertificadoOrigenDigital.Tests
             File.WriteAllText(Path.Combine(carpeta, "MAPEO_cod_ver_sin_firma_4.1.3.xsd.json"), "{\"formsOrder\":[\"F35\"],\"rows\":{\"TransportMeans\":[\"O\"]}}");
             var cod = new frmCargarFormulario(new FormularioPost(), null) { SelectedXsdPath = elegido };
             MethodInfo resolver = typeof(frmCargarFormulario).GetMethod("ResolveXSDAndMapping", Privado);
-            resolver.Invoke(cod, null);
+            Atendiendo(() => resolver.Invoke(cod, null));
             Assert.Equal("4.1.3", cod.formularioPost.CODVer);
             Assert.Equal("O", Campo<FormMap>(cod, "MapeoCod").GetRequirement("F35", "TransportMeans"));
 
             cod.SelectedXsdPath = null;
-            resolver.Invoke(cod, null);
+            Atendiendo(() => resolver.Invoke(cod, null));
             Assert.Equal("4.1.1", cod.formularioPost.CODVer);
             Assert.EndsWith("cod_ver_sin_firma_4.1.1.xsd", Campo<string>(cod, "TargetXSD"));
             cod.Dispose();
