@@ -415,9 +415,9 @@ namespace CertificadoOrigenDigital
             // saved invoices, with their dates and ids.
             var aux = Aux.GetEntityList<Factura>(new FacturaDA(), new Factura(), Interno);
 
-            gridControlInvoices.DataSource = aux;
             if (!Regenerating)
                 FromFacturaToInvoice(aux);
+            gridControlInvoices.DataSource = formularioPost.Invoices; // las columnas son las de Invoice
 
             try
             {
