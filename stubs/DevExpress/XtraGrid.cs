@@ -24,12 +24,16 @@ namespace DevExpress.XtraGrid
     {
         public const int InvalidRowHandle = int.MinValue, NewItemRowHandle = int.MinValue + 1, AutoFilterRowHandle = int.MinValue + 2;
         internal readonly DataGridView Grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, AutoGenerateColumns = false, BackgroundColor = SystemColors.Window };
+        // Panel de búsqueda (OptionsFind.AlwaysVisible): deja las filas que contienen el texto.
+        internal readonly TextBox Buscar = new TextBox { Dock = DockStyle.Top, Visible = false };
         object ds;
         BaseView main;
 
         public GridControl()
         {
             Controls.Add(Grid);
+            Controls.Add(Buscar);
+            Buscar.TextChanged += (s, e) => main?.Bind();
             Grid.Click += (s, e) => OnClick(e);
             MainView = new GridView();
         }
@@ -423,6 +427,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (p.IsBrowsable) Columns.Add(new GridColumn { FieldName = p.Name, Caption = p.DisplayName, Name = "col" + p.Name });
             g.MultiSelect = OptionsSelection.MultiSelect;
             g.SelectionMode = OptionsSelection.MultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
+            GridControl.Buscar.Visible = OptionsFind.AlwaysVisible;
             g.DataSource = null;
             foreach (var c in Columns) c.Sync();
             Fill();
@@ -438,16 +443,21 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void Rebind() { G.DataSource = null; G.DataSource = bs; }
 
-        // Filas mostradas: el origen tal cual o una copia ordenada por la columna de orden.
+        // Filas mostradas: el origen tal cual o una copia filtrada por la búsqueda y ordenada por la columna de orden.
         void Fill()
         {
             var c = Columns.FirstOrDefault(x => x.SortOrder != ColumnSortOrder.None);
             var p = Prop(c?.FieldName);
+            var t = GridControl?.Buscar.Text.Trim() ?? "";
             rows = src;
-            if (p != null && src != null)
+            if ((p != null || t != "") && src != null)
             {
                 var q = src.Cast<object>();
-                rows = ToList(c.SortOrder == ColumnSortOrder.Ascending ? q.OrderBy(p.GetValue, Comparer<object>.Default) : q.OrderByDescending(p.GetValue, Comparer<object>.Default), ListBindingHelper.GetListItemType(src));
+                if (t != "")
+                    q = q.Where(o => Columns.Any(x => x.Visible && Prop(x.FieldName)?.GetValue(o)?.ToString().IndexOf(t, StringComparison.OrdinalIgnoreCase) >= 0));
+                if (p != null)
+                    q = c.SortOrder == ColumnSortOrder.Ascending ? q.OrderBy(p.GetValue, Comparer<object>.Default) : q.OrderByDescending(p.GetValue, Comparer<object>.Default);
+                rows = ToList(q, ListBindingHelper.GetListItemType(src));
             }
             bs.DataSource = rows;
             bs.ResetBindings(false);
