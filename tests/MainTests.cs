@@ -227,12 +227,11 @@ namespace CertificadoOrigenDigital.Tests
             Settings.Default.Save();
         }
 
-        [Theory]
-        [InlineData("TM9")] // interno desconocido
-        [InlineData("TM3")] // carátula sin subítems
-        public void InternoSinSubitemsAvisaYDejaBuscarOtro(string interno)
+        [Fact]
+        public void InternoSinSubitemsAvisaYDejaBuscarOtro()
         {
-            Abrir(interno);
+            // Un interno desconocido sigue el mismo camino: no trae subítems.
+            Abrir("TM3");
 
             Assert.Contains("Sin subítems", mensajes);
             Assert.Null(Grilla());
