@@ -237,5 +237,16 @@ namespace CertificadoOrigenDigital.Tests
             Assert.Null(Grilla());
             Assert.True(Campo<Control>(main, "ribbCtrl").Enabled);
         }
+
+        [Fact]
+        public void InternoSinCaratulaDeDestinoHomologadoPideBuscarOtro()
+        {
+            Sql("INSERT INTO VELVANOR.subitems (Interno, NroItem, NCM, Cantidad, FOB, IdPais, EstadoMerc) VALUES ('TM4', 1, '1111', 1, 10, 'TMO', '1')");
+            bool buscar = false;
+            Abrir("TM4", f => { buscar |= f is Forms.frmBuscarInterno; return false; });
+
+            Assert.True(buscar);
+            Assert.Null(Grilla());
+        }
     }
 }
