@@ -23,7 +23,7 @@ namespace DevExpress.XtraGrid
     public class GridControl : Control, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue, NewItemRowHandle = int.MinValue + 1, AutoFilterRowHandle = int.MinValue + 2;
-        internal readonly DataGridView Grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, AutoGenerateColumns = false, BackgroundColor = SystemColors.Window };
+        internal readonly DataGridView Grid = new Grilla { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, AutoGenerateColumns = false, BackgroundColor = SystemColors.Window };
         // Panel de búsqueda (OptionsFind.AlwaysVisible): deja las filas que contienen el texto.
         internal readonly TextBox Buscar = new TextBox { Dock = DockStyle.Top, Visible = false };
         object ds;
@@ -49,6 +49,18 @@ namespace DevExpress.XtraGrid
         protected override void OnContextMenuStripChanged(EventArgs e) { base.OnContextMenuStripChanged(e); Grid.ContextMenuStrip = ContextMenuStrip; }
         public void BeginInit() { }
         public void EndInit() { }
+
+        // Como en DevExpress: el clic da el foco a la grilla (Mono no lo devuelve tras un mensaje modal o Escape)
+        // y el clic derecho sobre una celda seleccionada conserva la selección (Mono la reduce a esa celda).
+        class Grilla : DataGridView
+        {
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                if (!IsCurrentCellInEditMode) Focus();
+                var h = HitTest(e.X, e.Y);
+                if (e.Button != MouseButtons.Right || h.Type != DataGridViewHitTestType.Cell || !this[h.ColumnIndex, h.RowIndex].Selected) base.OnMouseDown(e);
+            }
+        }
     }
 
     public class ControlNavigator { public AnchorStyles Anchor { get; set; } }
@@ -517,6 +529,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         // Quita de la lista enlazada los objetos de las filas seleccionadas.
         public void DeleteSelectedRows()
         {
+            G?.CancelEdit(); // cierra el editor que dejó abierto una edición rechazada
             foreach (var o in GetSelectedRows().Select(GetRow).ToList())
                 foreach (var l in new[] { src, rows }.Distinct())
                     for (int i = 0; i < l.Count; i++)
