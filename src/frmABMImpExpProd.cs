@@ -77,19 +77,20 @@ namespace CertificadoOrigenDigital
             SetEntidad();
             lblTitle.Text = Text;
 
-            // Un campo por propiedad insertable: combo para el país, texto para el resto.
+            // Un campo por propiedad insertable, en su fila: combo para el país, texto para el resto.
+            int fila = 0;
             foreach (PropertyInfo p in Tipo.GetProperties().Where(x => x.IsDefined(typeof(Insertable)) && x.Name != "IDCOD"))
             {
-                tblCampos.Controls.Add(new Label { Text = Etiqueta(p.Name), AutoSize = true });
+                tblCampos.Controls.Add(new Label { Text = Etiqueta(p.Name), AutoSize = true }, 0, fila);
                 if (p.PropertyType.IsEnum)
                 {
                     var combo = new ComboBox { Name = "cbo" + p.Name, DropDownStyle = ComboBoxStyle.DropDownList, Width = 275 };
                     combo.Items.AddRange(Enum.GetValues(p.PropertyType).Cast<object>().ToArray());
                     combo.SelectedIndex = 0;
-                    tblCampos.Controls.Add(combo);
+                    tblCampos.Controls.Add(combo, 1, fila++);
                 }
                 else
-                    tblCampos.Controls.Add(new CustomTextBox { Name = "txt" + p.Name, DisplayName = Etiqueta(p.Name), Width = 275 });
+                    tblCampos.Controls.Add(new CustomTextBox { Name = "txt" + p.Name, DisplayName = Etiqueta(p.Name), Width = 275 }, 1, fila++);
             }
 
             gridControlModificar.DataSource = Entities;

@@ -140,8 +140,8 @@ namespace CertificadoOrigenDigital
                 // With auto-population off, the grid shows only the four columns added below.
                 gridProducersList.OptionsBehavior.AutoPopulateColumns = false;
 
-                // When Producers is null the grid binds to ProducersList instead.
-                gridControlProducersList.DataSource = formularioPost.Producers ?? ProducersList;
+                // The grid shows the COD's own list; formularioPost.Producers is the selector's catalogue.
+                gridControlProducersList.DataSource = ProducersList;
 
                 gridProducersList.Columns.AddVisible("ProducerBusinessName", "Nombre");
                 gridProducersList.Columns.AddVisible("ProducerCountry", "País");

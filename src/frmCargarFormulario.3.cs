@@ -406,7 +406,8 @@ namespace CertificadoOrigenDigital
             // A disposed tab means its section was removed, so its data is not collected.
             if (tabGrupoProducers.IsDisposed)
                 return;
-            formularioPost.Producers = ProducersList;
+            // A copy, so that "Guardar lista" can still add to formularioPost.Producers after Finalizar.
+            formularioPost.Producers = ProducersList.ToList();
         }
         /// <summary>
         /// This TryValidateObject overload has no validateAllProperties argument, so only

@@ -456,7 +456,7 @@ namespace CertificadoOrigenDigital
 
             // A clone is added so that editing the list row never changes the record shown in the
             // selector, and one producer may be listed more than once.
-            formularioPost.Producers.Add((Producer)newProd.Clone());
+            ProducersList.Add((Producer)newProd.Clone());
             gridProducersList.RefreshData();
             ValidateProducersGridView();
 

@@ -46,6 +46,8 @@ namespace CertificadoOrigenDigital
         {
             Interno = f.Interno;
             formularioPost = f;
+            // The list starts with the producers saved for this COD.
+            ProducersList = f.Producers;
             // Marks this instance as working from an already posted form, not from fresh subitems.
             Regenerating = true;
             camara = f.Camara;

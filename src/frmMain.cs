@@ -378,8 +378,9 @@ namespace CertificadoOrigenDigital
             {
                 ReportError(ErrorsEnum.Generic);
             }
-            // RepoFormsAgreements is only ever added to, never cleared. Checking another interno
-            // in the same session adds that destination's entries to the ones already there.
+            // Only the current destination's entries, and no choice left from another interno.
+            RepoFormsAgreements.Items.Clear();
+            cboFormulariosAcuerdos.EditValue = null;
             RepoFormsAgreements.Items.AddRange(FormulariosYAcuerdos);
             cboFormulariosAcuerdos.Edit = RepoFormsAgreements;
             cboFormulariosAcuerdos.Caption = "Acuerdos/Formularios para " + targ.CountryName;

@@ -148,8 +148,8 @@ namespace CertificadoOrigenDigital
             ValidateChildren();
             if (Errors.Any())
             {
-                // btnAceptar has DialogResult.OK in the designer. Resetting it to None keeps the
-                // form open so the user can correct the errors.
+                // The form stays open so the user can correct the errors; it closes only after a
+                // successful insert.
                 DialogResult = DialogResult.None;
                 groupValidación.Visible = true;
                 Errors.ForEach(x => labelErrors.Text += x + "\n");

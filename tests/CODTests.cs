@@ -40,10 +40,11 @@ namespace CertificadoOrigenDigital.Tests
             Sql("DELETE FROM COD.Goods WHERE Interno = @p0; DELETE FROM COD.Invoice WHERE Interno = @p0; DELETE FROM COD.BASE WHERE Interno = @p0;" +
                 "DELETE FROM VELVANOR.subitems WHERE Interno = @p0; DELETE FROM VELVANOR.facturas WHERE Interno = @p0; DELETE FROM VELVANOR.caratulas WHERE interno = @p0;" +
                 "DELETE FROM COD.Camara WHERE Nombre = @p0; DELETE FROM COD.Exporter WHERE ExporterBusinessName = @p0; DELETE FROM COD.Importer WHERE ImporterBusinessName = @p0;" +
-                "DELETE FROM COD.ThirdOp WHERE ThirdOpBusinessName = @p0;" +
+                "DELETE FROM COD.ThirdOp WHERE ThirdOpBusinessName = @p0; DELETE FROM COD.Producer WHERE ProducerBusinessName LIKE 'TC1%'; DELETE FROM COD.Representative WHERE RepresentativeBusinessName = @p0;" +
                 "REPLACE INTO VELVANOR.paises VALUES ('TCD', 'Chile TC', 'CHILE', 1); REPLACE INTO VELVANOR.provincias VALUES ('TCO', 'Origen TC');" +
                 "REPLACE INTO VELVANOR.unidades VALUES ('TCU', 'KG', 'Kilogramo'); REPLACE INTO VELVANOR.COD_DescripcionNormasOrigen VALUES ('TCN', 'Art. 3 a)', ''), ('TCM', 'Art. 3 b)', '');" +
-                "REPLACE INTO COD.Formulario VALUES ('F35'); REPLACE INTO COD.Agreement VALUES ('ACE35', 'ACE 35'); REPLACE INTO COD.FormAcuerdoPais VALUES ('F35', 'ACE35', 'CHILE');" +
+                "REPLACE INTO COD.Formulario VALUES ('F35'), ('F33'); REPLACE INTO COD.Agreement VALUES ('ACE35', 'ACE 35'), ('ACE33', 'ACE 33');" +
+                "REPLACE INTO COD.FormAcuerdoPais VALUES ('F35', 'ACE35', 'CHILE'), ('F33', 'ACE33', 'CHILE');" +
                 "INSERT INTO VELVANOR.caratulas (interno, fecha, idpaisdestino, DCPaisDestino, DCEstMerc, DCPaisOrigen, fobcoddivisas) VALUES (@p0, NOW(), 'TCD', 'TCD', '1', 'TCO', 'DOL');" +
                 "INSERT INTO VELVANOR.facturas VALUES (@p0, 'TC-A'), (@p0, 'TC-B');" +
                 "INSERT INTO VELVANOR.subitems (Interno, NroItem, Descripcion, NCM, IDNormasOrigenNCM, IdUnidad, Cantidad, FOB, IdPais, EstadoMerc, FacturaNro) VALUES" +
@@ -51,7 +52,9 @@ namespace CertificadoOrigenDigital.Tests
                 "INSERT INTO COD.Camara (Nombre, Opcion, RequiereFirma) VALUES (@p0, 0, 1);" +
                 "INSERT INTO COD.Exporter VALUES (NULL, @p0, '30-1', 'Calle 1', 'Rosario', 'Centro', 'ARGENTINA', '341-1', NULL, 'exp@tc.com', 'http://tc.com');" +
                 "INSERT INTO COD.Importer VALUES (NULL, @p0, '76-1', 'Calle 2', 'Santiago', 'Centro', 'CHILE', '56-1', NULL, 'imp@tc.cl', 'http://tc.cl');" +
-                "INSERT INTO COD.ThirdOp VALUES (NULL, @p0, 'Calle 3', 'URUGUAY', 'T-1', NULL, '1')", "TC1");
+                "INSERT INTO COD.ThirdOp VALUES (NULL, @p0, 'Calle 3', 'URUGUAY', 'T-1', NULL, '1');" +
+                "INSERT INTO COD.Representative (RepresentativeBusinessName, RepresentativeSubmitterName, RepresentativeSubmitterTitle, RepresentativeCountry) VALUES (@p0, 'Ana', 'Apoderada', 'ARGENTINA');" +
+                "INSERT INTO COD.Producer (ProducerBusinessName, ProducerCountry) VALUES ('TC1 Norte', 'ARGENTINA'), ('TC1 Sur', 'ARGENTINA')", "TC1");
             Settings.Default.Camara = Escalar("SELECT IDCamara FROM COD.Camara WHERE Nombre = 'TC1'").ToString();
             Settings.Default.COD = carpeta;
             if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
@@ -126,8 +129,8 @@ namespace CertificadoOrigenDigital.Tests
             }
         }
 
-        /// <summary>"Generar COD" de la ventana principal con los subítems de TC1 y ACE35 - F35, y Guardar del formulario.</summary>
-        private frmCargarFormulario AbrirCOD()
+        /// <summary>"Generar COD" de la ventana principal con los subítems de TC1 y el acuerdo/formulario, y Guardar del formulario.</summary>
+        private frmCargarFormulario AbrirCOD(string acuerdo = "ACE35 - F35")
         {
             main = new frmMain("TC1");
             frmCargarFormulario cod = null;
@@ -136,7 +139,7 @@ namespace CertificadoOrigenDigital.Tests
                 main.Show();
                 Campo<BarEditItem>(main, "cboXsd").EditValue = xsd;
                 ((List<Subitem>)Campo<GridControl>(main, "gridControlSubitems").DataSource).ForEach(x => x.Incluir = true);
-                Campo<BarEditItem>(main, "cboFormulariosAcuerdos").EditValue = "ACE35 - F35";
+                Campo<BarEditItem>(main, "cboFormulariosAcuerdos").EditValue = acuerdo;
                 Campo<BarItem>(main, "btnGenerarCOD").PerformClick();
                 cod = Application.OpenForms.OfType<frmCargarFormulario>().Single();
                 Guardar(cod);
@@ -155,13 +158,19 @@ namespace CertificadoOrigenDigital.Tests
         {
             var facturas = Campo<GridView>(cod, "gridViewInvoices");
             for (int i = 0; i < facturas.RowCount; i++) facturas.SetRowCellValue(i, "InvoiceDate", new DateTime(2026, 1, 2));
-            foreach (var flag in new[] { "cboExportersFlag", "cboImportersFlag", "cboThirdOpFlag" })
-            {
-                var combo = Control<ComboBox>(cod, flag);
-                combo.SelectedIndex = combo.FindStringExact("TC1");
-            }
-            typeof(frmCargarFormulario).GetMethod("btnDuplicarConsignee_ItemClick", Privado).Invoke(cod, new object[] { null, EventArgs.Empty });
+            foreach (var flag in new[] { "cboExportersFlag", "cboImportersFlag", "cboThirdOpFlag", "cboRepresentativesFlag" }.Where(x => cod.Controls.Find(x, true).Any()))
+                Elegir(cod, flag, "TC1");
+            Invocar(cod, "btnDuplicarConsignee_ItemClick");
             Control<Control>(cod, "txtTransportMeans").Text = "Marítimo";
+        }
+
+        /// <summary>El manejador de un botón de una página que no está a la vista.</summary>
+        private static void Invocar(frmCargarFormulario cod, string manejador) => typeof(frmCargarFormulario).GetMethod(manejador, Privado).Invoke(cod, new object[] { null, EventArgs.Empty });
+
+        private static void Elegir(frmCargarFormulario cod, string flag, string nombre)
+        {
+            var combo = Control<ComboBox>(cod, flag);
+            combo.SelectedIndex = combo.FindStringExact(nombre);
         }
 
         private void Finalizar(frmCargarFormulario cod, int archivos)
@@ -196,9 +205,10 @@ namespace CertificadoOrigenDigital.Tests
                 Campo<TabControl>(cod, "tabGrupos").TabPages.Cast<TabPage>().Select(x => x.Text));
             Assert.Equal("ACE 35", Control<Control>(cod, "txtAgreementName").Text);
             Completar(cod);
+            Control<Control>(cod, "txtExporterEmail").Text = "";
 
             // Normas de origen para todos los ítems.
-            Atendiendo(() => typeof(frmCargarFormulario).GetMethod("btnNormas_Click", Privado).Invoke(cod, new object[] { null, EventArgs.Empty }), f =>
+            Atendiendo(() => Invocar(cod, "btnNormas_Click"), f =>
             {
                 var lista = Controles(f).OfType<ListBox>().First();
                 lista.SelectedIndex = lista.FindStringExact("Art. 3 b)");
@@ -213,13 +223,10 @@ namespace CertificadoOrigenDigital.Tests
             Assert.Equal(2, Filas("Goods", idcod));
             Assert.Equal(2, Filas("Invoice", idcod));
             Assert.Equal("Marítimo", Escalar("SELECT TransportMeans FROM COD.BASE WHERE IDCOD = @p0", idcod));
-            string xml = Path.Combine(carpeta, "COD_TC1.xml");
-            Assert.Equal("", Valida(xml));
-            var doc = new XmlDocument();
-            doc.Load(xml);
+            var doc = Leer(Path.Combine(carpeta, "COD_TC1.xml"));
             Assert.Equal("ACE35", doc.SelectSingleNode("/FormularioPost/AgreementAcronym").InnerText);
             Assert.Equal("TC1", doc.SelectSingleNode("/FormularioPost/ExporterBusinessName").InnerText);
-            Assert.Equal(new[] { "Art. 3 b)", "Art. 3 b)" }, doc.SelectNodes("//Goods/Goods/GoodsItemOriginRules").Cast<XmlNode>().Select(x => x.InnerText));
+            Assert.Equal(new[] { "Art. 3 b)", "Art. 3 b)" }, Textos(doc, "//Goods/Goods/GoodsItemOriginRules"));
         }
 
         [Fact]
@@ -228,9 +235,10 @@ namespace CertificadoOrigenDigital.Tests
             var cod = AbrirCOD();
             Completar(cod);
             Control<Control>(cod, "txtTransportMeans").Text = "";
+            Control<Control>(cod, "txtExporterEmail").Text = "exp@";
             Atendiendo(() => Campo<BarItem>(cod, "btnFinalizar").PerformClick());
 
-            Assert.Contains(mensajes, x => x.Contains("Hay campos inválidos") && x.Contains("-Transporte"));
+            Assert.Contains(mensajes, x => x.Contains("Hay campos inválidos") && x.Contains("-Transporte") && x.Contains("-Exportador"));
             Assert.Empty(Directory.GetFiles(carpeta));
             Assert.Equal(0, Filas("Goods", cod.CODIdentity));
         }
@@ -247,38 +255,65 @@ namespace CertificadoOrigenDigital.Tests
             Assert.All(Directory.GetFiles(carpeta), x => Assert.Equal("", Valida(x)));
         }
 
-        [Fact]
-        public void RegenerarDesdeUnaBASEGuardadaYBorrarla()
+        /// <summary>El XML escrito, validado contra el XSD.</summary>
+        private XmlDocument Leer(string xml)
         {
-            object exportador = Escalar("SELECT IDExportador FROM COD.Exporter WHERE ExporterBusinessName = 'TC1'");
-            Sql("INSERT INTO COD.BASE (Interno, NombreFormulario, CODVer, AgreementAcronym, TransportMeans, TransportCountryDestination, CountryOfOrigin, IDExportador, IDCamara)" +
-                " VALUES ('TC1', 'F35', '4.1.1', 'ACE35', 'Aéreo', 'CHILE', 'ARGENTINA', @p0, @p1)", exportador, Settings.Default.Camara);
-            object idcod = Escalar("SELECT MAX(IDCOD) FROM COD.BASE WHERE Interno = 'TC1'");
-            Sql("INSERT INTO COD.Goods (IDCOD, Interno, GoodsItemCode, GoodsItemName, GoodsItemMeasureUnit, GoodsItemWeightAmount, GoodsItemFOB, GoodsItemOriginRules, InvoiceNo)" +
-                " VALUES (@p0, 'TC1', '7318.15', 'Tornillos', 'KG', 10, 100, 'Art. 3 a)', 'TC-A');" +
-                "INSERT INTO COD.Invoice (IDCOD, Interno, InvoiceNo, InvoiceDate) VALUES (@p0, 'TC1', 'TC-A', '2026-01-02')", idcod);
+            Assert.Equal("", Valida(xml));
+            var doc = new XmlDocument();
+            doc.Load(xml);
+            return doc;
+        }
+
+        private static IEnumerable<string> Textos(XmlDocument doc, string xpath) => doc.SelectNodes(xpath).Cast<XmlNode>().Select(x => x.InnerText);
+
+        [Fact]
+        public void UnCODF33LlevaLosProductoresDeLaListaYRegenerarlosConservaConSusMercaderias()
+        {
+            var cod = AbrirCOD("ACE33 - F33");
+            decimal? idcod = cod.CODIdentity;
+            Completar(cod);
+            foreach (var productor in new[] { "TC1 Norte", "TC1 Sur" })
+            {
+                Elegir(cod, "cboProducersFlag", productor);
+                Invocar(cod, "btnAddListProducers_Click");
+            }
+            Finalizar(cod, 1);
+            // "Guardar lista" después de Finalizar: la lista ya es la del COD enviado.
+            Atendiendo(() => Invocar(cod, "btnGuardarProducers_Click"));
+
+            string xml = Path.Combine(carpeta, "COD_TC1.xml");
+            Assert.Equal(new[] { "TC1 Norte", "TC1 Sur" }, Textos(Leer(xml), "//Producers/Producer/ProducerBusinessName"));
+            Assert.Equal("2", Escalar("SELECT ProducerQty FROM COD.BASE WHERE IDCOD = @p0", idcod));
+            Assert.Equal(2, Filas("Producer", idcod));
+            File.Delete(xml);
 
             var historico = new Forms.frmMain.frmCODHistorico();
             Atendiendo(historico.Show);
             var vista = Campo<GridView>(historico, "gridViewCODs");
-            vista.FocusedRowHandle = Enumerable.Range(0, vista.RowCount).First(i => Convert.ToDecimal(idcod).Equals(vista.GetRowCellValue(i, "IDCOD")));
+            vista.FocusedRowHandle = Enumerable.Range(0, vista.RowCount).First(i => idcod.Equals(vista.GetRowCellValue(i, "IDCOD")));
             Atendiendo(() => Campo<Button>(historico, "btnConfirm").PerformClick(), f =>
             {
-                if (!(f is frmCargarFormulario cod)) return false;
-                Guardar(cod);
-                Assert.Equal("TC1", Control<Control>(cod, "txtExporterBusinessName").Text);
-                Assert.Equal("Aéreo", Control<Control>(cod, "txtTransportMeans").Text);
-                Assert.Equal(new DateTime(2026, 1, 2), cod.formularioPost.Invoices.Single().InvoiceDate);
-                Completar(cod);
-                Campo<BarItem>(cod, "btnFinalizar").PerformClick();
-                Esperar(() => Directory.GetFiles(carpeta).Length == 1);
-                cod.Close();
+                if (!(f is frmCargarFormulario regenerado)) return false;
+                try
+                {
+                    Guardar(regenerado);
+                    Assert.Equal("TC1", Control<Control>(regenerado, "txtExporterBusinessName").Text);
+                    Assert.Equal("Marítimo", Control<Control>(regenerado, "txtTransportMeans").Text);
+                    Assert.Equal(2, regenerado.ProducersList.Count);
+                    Assert.All(regenerado.formularioPost.Invoices, x => Assert.Equal(new DateTime(2026, 1, 2), x.InvoiceDate));
+                    Completar(regenerado);
+                    Campo<BarItem>(regenerado, "btnFinalizar").PerformClick();
+                    Esperar(() => File.Exists(xml));
+                }
+                finally { regenerado.Close(); }
                 return true;
             });
 
-            Assert.Equal("", Valida(Path.Combine(carpeta, "COD_TC1_TC-A.xml")));
-            Assert.Equal(1, Filas("Goods", Convert.ToDecimal(idcod)));
-            Assert.Equal(1, Filas("Invoice", Convert.ToDecimal(idcod)));
+            var regeneradoXml = Leer(xml);
+            Assert.Equal(new[] { "TC1 Norte", "TC1 Sur" }, Textos(regeneradoXml, "//Producers/Producer/ProducerBusinessName"));
+            Assert.Equal(new[] { "2" }, Textos(regeneradoXml, "/FormularioPost/GoodsQty"));
+            Assert.Equal("2", Escalar("SELECT GoodsQty FROM COD.BASE WHERE IDCOD = @p0", idcod));
+            Assert.Equal(2, Filas("Goods", idcod));
 
             Atendiendo(() => Campo<Button>(historico, "btnBorrar").PerformClick());
             Assert.Equal(0L, Convert.ToInt64(Escalar("SELECT COUNT(*) FROM COD.BASE WHERE IDCOD = @p0", idcod)));

@@ -101,15 +101,32 @@ namespace CertificadoOrigenDigital.Tests
         {
             string nombre = "Prueba " + Guid.NewGuid().ToString("N").Substring(0, 10);
             Func<Form> abrir = () => { var f = new frmRepresentative(); f.Show(); return f; };
-            using (Form form = abrir())
+            string errores = null;
+            int cierres = 0, cierresConErrores = -1;
+            // Como desde la ventana principal (ShowDialog): sin Cargo queda abierto con el error; con Cargo guarda y cierra.
+            using (Form form = new frmRepresentative())
             {
-                Ventanas.Click(form, "btnNuevo");
-                var campos = new Dictionary<string, string> { { "SubmitterName", nombre }, { "SubmitterTitle", "Gerente" }, { "BusinessName", "Cámara de prueba" },
-                    { "Telephone", "11-2345-6789" }, { "Fax", "11-2345-6780" }, { "Email", "prueba@ejemplo.org" }, { "URL", "http://ejemplo.com" } };
-                foreach (var c in campos)
-                    Ventanas.Buscar<CustomTextBox>(form, "txtRepresentative" + c.Key).Text = c.Value;
-                Ventanas.AceptandoMensajes(() => Ventanas.Click(form, "btnAceptar"));
+                form.FormClosing += (s, e) => cierres++;
+                form.Shown += (s, e) => form.BeginInvoke((Action)(() =>
+                {
+                    Ventanas.Click(form, "btnNuevo");
+                    var campos = new Dictionary<string, string> { { "SubmitterName", nombre }, { "BusinessName", "Cámara de prueba" },
+                        { "Telephone", "11-2345-6789" }, { "Fax", "11-2345-6780" }, { "Email", "prueba@ejemplo.org" }, { "URL", "http://ejemplo.com" } };
+                    foreach (var c in campos)
+                        Ventanas.Buscar<CustomTextBox>(form, "txtRepresentative" + c.Key).Text = c.Value;
+                    Ventanas.Click(form, "btnAceptar");
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        errores = Ventanas.Buscar<Label>(form, "labelErrors").Text;
+                        cierresConErrores = cierres;
+                        Ventanas.Buscar<CustomTextBox>(form, "txtRepresentativeSubmitterTitle").Text = "Gerente";
+                        Ventanas.Click(form, "btnAceptar");
+                    }));
+                }));
+                Ventanas.AceptandoMensajes(() => form.ShowDialog());
             }
+            Assert.Contains("Cargo", errores);
+            Assert.Equal(0, cierresConErrores);
             EditarYBorrar(abrir, "SubmitterName", nombre);
         }
     }

@@ -30,9 +30,9 @@ namespace CertificadoOrigenDigital.Tests
             Assert.True(AccesoDB.Conectar("INTERNOS"));
             Sql("DELETE FROM VELVANOR.subitems WHERE Interno LIKE @p0; DELETE FROM VELVANOR.facturas WHERE Interno LIKE @p0; DELETE FROM VELVANOR.caratulas WHERE interno LIKE @p0;" +
                 "DELETE FROM VELVANOR.paises WHERE IDPaisMaria LIKE @p0; DELETE FROM VELVANOR.provincias WHERE id LIKE @p0; DELETE FROM COD.FormAcuerdoPais WHERE Formulario LIKE @p0;" +
-                "DELETE FROM COD.Camara WHERE Nombre LIKE @p0; INSERT IGNORE INTO COD.Formulario (Name) VALUES ('TMF'); INSERT IGNORE INTO COD.Agreement (AgreementAcronym) VALUES ('ACE35');" +
-                "INSERT INTO COD.FormAcuerdoPais VALUES ('TMF', 'ACE35', 'TMPAIS'); INSERT INTO COD.Camara (Nombre) VALUES ('TM Cámara 1'), ('TM Cámara 2');" +
-                "INSERT INTO VELVANOR.paises VALUES ('TMD', 'Destino TM', 'TMPAIS', 1), ('TMO', 'Origen TM', 'TMORIG', 1); INSERT INTO VELVANOR.provincias VALUES ('TMO', 'Origen'), ('TMP', 'Otro');" +
+                "DELETE FROM COD.Camara WHERE Nombre LIKE @p0; INSERT IGNORE INTO COD.Formulario (Name) VALUES ('TMF'), ('TMG'); INSERT IGNORE INTO COD.Agreement (AgreementAcronym) VALUES ('ACE35');" +
+                "INSERT INTO COD.FormAcuerdoPais VALUES ('TMF', 'ACE35', 'TMPAIS'), ('TMG', 'ACE35', 'TMOTRO'); INSERT INTO COD.Camara (Nombre) VALUES ('TM Cámara 1'), ('TM Cámara 2');" +
+                "INSERT INTO VELVANOR.paises VALUES ('TMD', 'Destino TM', 'TMPAIS', 1), ('TMO', 'Origen TM', 'TMORIG', 1), ('TME', 'Otro destino TM', 'TMOTRO', 1); INSERT INTO VELVANOR.provincias VALUES ('TMO', 'Origen'), ('TMP', 'Otro');" +
                 "INSERT INTO VELVANOR.facturas VALUES ('TM1', 'TMF-A'), ('TM1', 'TMF-B')", "TM%");
             foreach (var i in new[] { "TM1", "TM2", "TM3" })
                 Sql("INSERT INTO VELVANOR.caratulas (interno, fecha, idpaisdestino, DCEstMerc, DCPaisOrigen) VALUES (@p0, NOW(), 'TMD', '', '')", i);
@@ -119,21 +119,34 @@ namespace CertificadoOrigenDigital.Tests
             Assert.Contains("TM1", main.Text);
         }
 
+        /// <summary>Elige el interno en frmBuscarInterno y confirma.</summary>
+        private static Func<Form, bool> Buscar(string interno) => f =>
+        {
+            if (!(f is Forms.frmBuscarInterno)) return false;
+            var vista = (GridView)Controles(f).OfType<GridControl>().First().MainView;
+            vista.FocusedRowHandle = Enumerable.Range(0, vista.RowCount).First(i => interno.Equals(vista.GetRowCellValue(i, "Interno")));
+            Controles(f).OfType<SimpleButton>().First(x => x.Name == "btnConfirm").PerformClick();
+            return true;
+        };
+
         [Fact]
         public void SinInternoBuscaYCargaElElegido()
         {
-            Abrir("", f =>
-            {
-                if (!(f is Forms.frmBuscarInterno)) return false;
-                var vista = (GridView)Controles(f).OfType<GridControl>().First().MainView;
-                vista.FocusedRowHandle = Enumerable.Range(0, vista.RowCount).First(i => "TM1".Equals(vista.GetRowCellValue(i, "Interno")));
-                Controles(f).OfType<SimpleButton>().First(x => x.Name == "btnConfirm").PerformClick();
-                return true;
-            });
+            Sql("INSERT INTO VELVANOR.caratulas (interno, fecha, idpaisdestino, DCEstMerc, DCPaisOrigen) VALUES ('TM5', NOW(), 'TME', '', '');" +
+                "INSERT INTO VELVANOR.subitems (Interno, NroItem, NCM, Cantidad, FOB, IdPais, EstadoMerc) VALUES ('TM5', 1, '1111', 1, 10, 'TMO', '1')");
+            Abrir("", Buscar("TM1"));
 
             Assert.Equal("TM1", main.Interno);
             Assert.Equal(3, Grilla().Count);
             Assert.All(Grilla(), x => Assert.Equal("TMF-A", x.FacturaNro));
+
+            // Buscar Interno de la cinta, a un interno de otro destino: sólo sus acuerdos, sin la elección anterior.
+            var acuerdos = Campo<BarEditItem>(main, "cboFormulariosAcuerdos");
+            acuerdos.EditValue = "ACE35 - TMF";
+            Atendiendo(() => Campo<BarItem>(main, "btnBuscarInterno").PerformClick(), Buscar("TM5"));
+            Assert.Equal("TM5", main.Interno);
+            Assert.Equal(new object[] { "ACE35 - TMG" }, main.RepoFormsAgreements.Items);
+            Assert.Null(acuerdos.EditValue);
         }
 
         [Fact]

@@ -47,6 +47,7 @@ namespace CertificadoOrigenDigital.Auxiliares
             f.Producers = helper.GetEntityList<Producer>(new ProducerDA(), new Producer(), b.IDCOD.HasValue ? b.IDCOD.Value.ToString() : null);
 
             f.ProducerQty = b.ProducerQty;
+            f.GoodsQty = b.GoodsQty;
             f.CODVer = b.CODVer;
             f.CODSubmitterType = b.CODSubmitterType;
             f.TransportPortOfLoading = b.TransportPortOfLoading;
