@@ -22,9 +22,9 @@ namespace CertificadoOrigenDigital
 
             // The result is checked against OK only, so any other way of closing the dialog leaves
             // the application running.
-            var msgBox = new frmMessageBox(MessageBoxButtons.OK, ErrorMessage, "Error fatal", true, false);
-            
-            var resOk = msgBox.ShowDialog();
+            DialogResult resOk;
+            using (var msgBox = new frmMessageBox(MessageBoxButtons.OK, ErrorMessage, "Error fatal", true, false))
+                resOk = msgBox.ShowDialog();
 
             //Si se clickea OK, se cierra la aplicación. Nada si se cancela.
             if (resOk == DialogResult.OK)
@@ -41,55 +41,39 @@ namespace CertificadoOrigenDigital
         public static DialogResult TerminateAppOKCancel(string ErrorMessage)
         {
 
-            var msgBox = new frmMessageBox(MessageBoxButtons.OKCancel, ErrorMessage, "Error", true, false);
-
-            return msgBox.ShowDialog();
+            using (var msgBox = new frmMessageBox(MessageBoxButtons.OKCancel, ErrorMessage, "Error", true, false))
+                return msgBox.ShowDialog();
 
         }
 
         public static DialogResult ConfirmInsert()
         {
-            var msgBox = new frmMessageBox(MessageBoxButtons.OK, "Registro guardado.", "Aviso", false, false);
-
-            var res = msgBox.ShowDialog();
-
-            return res;
+            using (var msgBox = new frmMessageBox(MessageBoxButtons.OK, "Registro guardado.", "Aviso", false, false))
+                return msgBox.ShowDialog();
         }
 
         public static DialogResult ConfirmDelete()
         {
-            var msgBox = new frmMessageBox(MessageBoxButtons.OK, "Registro eliminado.", "Aviso", false, false);
-
-            var res = msgBox.ShowDialog();
-
-            return res;
+            using (var msgBox = new frmMessageBox(MessageBoxButtons.OK, "Registro eliminado.", "Aviso", false, false))
+                return msgBox.ShowDialog();
         }
 
         public static DialogResult ConfirmUpdate()
         {
-            var msgBox = new frmMessageBox(MessageBoxButtons.OK, "Registro actualizado.", "Aviso", false, false);
-
-            var res = msgBox.ShowDialog();
-
-            return res;
+            using (var msgBox = new frmMessageBox(MessageBoxButtons.OK, "Registro actualizado.", "Aviso", false, false))
+                return msgBox.ShowDialog();
         }
         
         public static DialogResult Delete()
         {
-            var msgBox = new frmMessageBox(MessageBoxButtons.OKCancel, "El registro se eliminará definitivamente.", "Confirmación", false, false);
-
-            var res = msgBox.ShowDialog();
-
-            return res;
+            using (var msgBox = new frmMessageBox(MessageBoxButtons.OKCancel, "El registro se eliminará definitivamente.", "Confirmación", false, false))
+                return msgBox.ShowDialog();
         }
 
         public static DialogResult ConvertirFOB()
         {
-            var msg = new frmMessageBox(MessageBoxButtons.OKCancel, "La moneda del monto FOB no es dólar, ¿desea convertirla?", "Aviso", false, false);
-
-            var res = msg.ShowDialog();
-
-            return res;
+            using (var msg = new frmMessageBox(MessageBoxButtons.OKCancel, "La moneda del monto FOB no es dólar, ¿desea convertirla?", "Aviso", false, false))
+                return msg.ShowDialog();
         }
 
         /// <summary>
@@ -107,9 +91,8 @@ namespace CertificadoOrigenDigital
                     break;
                 // This is the only listed error that never calls Application.Exit.
                 case ErrorsEnum.GenericNotFatal:
-                    var msg = new frmMessageBox(MessageBoxButtons.OK, "Ha ocurrido un error inesperado", "Error", false, false);
-
-                    msg.ShowDialog();
+                    using (var msg = new frmMessageBox(MessageBoxButtons.OK, "Ha ocurrido un error inesperado", "Error", false, false))
+                        msg.ShowDialog();
                     break;
                 // The OK/Cancel answer is discarded here, so this case and Exception never close
                 // the application from this method.

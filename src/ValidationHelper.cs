@@ -55,6 +55,9 @@ namespace CertificadoOrigenDigital {
 		/// </summary>
 		protected virtual bool ValidateCellCore(int rowHandle, GridColumn column, object cellValue) {
 			object item = View.GetRow(rowHandle);
+			// Una fila sin objeto (la de filtro o la de alta) no tiene nada que validar.
+			if(item == null)
+				return true;
 			ValidationContext itemValidationContext = new ValidationContext(item, null, null);
 			System.Collections.Generic.List<ValidationResult> itemValidationResult = new System.Collections.Generic.List<ValidationResult>();
 			Validator.TryValidateObject(item, itemValidationContext, itemValidationResult);

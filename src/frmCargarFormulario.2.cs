@@ -397,9 +397,10 @@ namespace CertificadoOrigenDigital
                 int indexCountry = 0;
                 if (frmCOD != null)
                 {
+                    // The combo lists CountriesCOD, so the destination is looked up by its COD name.
                     var Country = Countries.FirstOrDefault(x => x.IDPaisMaria == frmCOD.Caratula.DCPaisDestino);
-                    if (Country != null)
-                        indexCountry = Countries.IndexOf(Country);
+                    if (Country != null && Enum.TryParse(Country.Country, out CountriesCOD destino))
+                        indexCountry = cboTransportCountryDestination.Items.IndexOf(destino);
                 }
                 cboTransportCountryDestination.SelectedIndex = indexCountry;
 
@@ -419,12 +420,8 @@ namespace CertificadoOrigenDigital
                 cboProducersFlag.ItemIndex = 0;
                 cboConsigneesFlag.EditValue = formularioPost.Consignees.FirstOrDefault(x => x.IDConsignatario == formularioPost.Base?.IDConsignatario) ?? formularioPost.Consignees.FirstOrDefault();
 
-                int result = 0;
-                // When the ID is missing or not numeric, result stays 0. The number is used
-                // directly as a row index, so "2" selects the third representative.
-                int.TryParse(formularioPost.Base?.IDRepresentanteLegal, out result);
-
-                cboRepresentativesFlag.ItemIndex = result;
+                // The representative is found by its ID; without one, the first is selected.
+                cboRepresentativesFlag.EditValue = formularioPost.Representatives.FirstOrDefault(x => x.IDRepresentanteLegal == formularioPost.Base?.IDRepresentanteLegal) ?? formularioPost.Representatives.FirstOrDefault();
             }
 
             public void ForceInitialize()
@@ -510,6 +507,7 @@ namespace CertificadoOrigenDigital
                 }
 
                 ////check required columns
+                gridProducersList.ClearColumnErrors();
                 foreach (GridColumn column in gridProducersList.Columns.Where(x => x.Caption.Contains("*")))
                 {
                     for (int i = 0; i < gridProducersList.RowCount; i++)
@@ -527,8 +525,6 @@ namespace CertificadoOrigenDigital
                             // the remaining rows of that column are skipped.
                             break;
                         }
-
-                        gridProducersList.ClearColumnErrors();
                     }
                 }
             }

@@ -81,8 +81,8 @@ namespace CertificadoOrigenDigital
                 // Nothing is generated or sent unless there is at least one good and one invoice.
                 if (formularioPost.Goods.Any() && formularioPost.Invoices.Any())
                 {
-                    // An Opcion value outside these cases generates nothing, but the file at
-                    // XMLPath is still read and sent.
+                    // An Opcion value outside these cases generates nothing here, and the XML that
+                    // Finalizar just wrote is the one sent.
                     switch (camara.Opcion)
                     {
                         case (int)RightsKCOD.SingleXMLWithPAC:
@@ -96,8 +96,10 @@ namespace CertificadoOrigenDigital
                     }
                     bool response = false;
                     decimal? codID = CODIdentity;
-                    // The generation above is expected to have set formularioPost.XMLPath. This
-                    // reads whatever file that path names.
+                    // formularioPost.XMLPath is the valid XML of this Finalizar; without one (folder
+                    // cancelled or XML not valid) nothing is sent.
+                    if (formularioPost.XMLPath == null)
+                        return;
                     var xml = File.ReadAllText(formularioPost.XMLPath);
                     // A missing or invalid UrlSistemaInterno gives null, and then nothing is sent.
                     string url = Properties.Settings.Default.UrlSistemaInterno != null && Aux.EsValidUrl(Properties.Settings.Default.UrlSistemaInterno.Trim()) ? Properties.Settings.Default.UrlSistemaInterno.Trim() : null;
@@ -275,6 +277,7 @@ namespace CertificadoOrigenDigital
                 GoOn(ver);
             else
             {
+                formularioPost.XMLPath = null;
                 CloseProgressFormIfAvailable();
                 AuxMessages.ReportError(ErrorsEnum.Exception, resultado);
             }
@@ -344,6 +347,7 @@ namespace CertificadoOrigenDigital
             // ones, and GoOn is skipped.
             if (responses.Any(x => x != ValidateXMLState.Valid.ToDescriptionString()))
             {
+                formularioPost.XMLPath = null;
                 CloseProgressFormIfAvailable();
                 foreach (string resultado in responses)
                     AuxMessages.ReportError(ErrorsEnum.Exception, resultado);
@@ -410,16 +414,14 @@ namespace CertificadoOrigenDigital
             formularioPost.Producers = ProducersList.ToList();
         }
         /// <summary>
-        /// This TryValidateObject overload has no validateAllProperties argument, so only
-        /// [Required] and class-level rules are checked here. Range, length and regex attributes
-        /// are not checked.
+        /// Every validation attribute of the good and its class-level rules are checked.
         /// </summary>
         private List<ValidationResult> ValidateGood(Goods instance)
         {
             List<ValidationResult> TotalValid = new List<ValidationResult>();
             List<ValidationResult> results = new List<ValidationResult>();
             ValidationContext context = new ValidationContext(instance, null, null);
-            Validator.TryValidateObject(instance, context, results);
+            Validator.TryValidateObject(instance, context, results, true);
 
             foreach (ValidationResult validationResult in results)
             {
@@ -725,9 +727,9 @@ namespace CertificadoOrigenDigital
                     
                     int selectedIndex = cboImportersFlag.ItemIndex;
                     cboImportersFlag.Properties.DataSource = formularioPost.Importers;
-                    // With no prior selection, the index is set to the list count. .Value throws
-                    // if the DataSource is not a List<Importer>.
-                    cboImportersFlag.ItemIndex = selectedIndex == -1 ? ((cboImportersFlag.Properties.DataSource as List<Importer>)?.Count).Value : selectedIndex;
+                    // With no prior selection, the last entry (the one just added) is selected.
+                    // .Value throws if the DataSource is not a List<Importer>.
+                    cboImportersFlag.ItemIndex = selectedIndex == -1 ? ((cboImportersFlag.Properties.DataSource as List<Importer>)?.Count).Value - 1 : selectedIndex;
                     // The handler is called directly so the importer fields refresh after the list
                     // is replaced.
                     cboFlag_EditValueChanged(cboImportersFlag, new EventArgs());

@@ -45,10 +45,10 @@ namespace CertificadoOrigenDigital
                     frm.ShowDialog();
                     int preIndex = cboExportersFlag.ItemIndex;
                     cboExportersFlag.Properties.DataSource = formularioPost.Exporters;
-                    // A selection made before the dialog is kept; with none, the index is set to
-                    // the list count, one past the last entry. The cast from int? throws when the
-                    // data source is not a List<Exporter>.
-                    cboExportersFlag.ItemIndex = preIndex != -1 ? preIndex : (int)(cboExportersFlag.Properties.DataSource as List<Exporter>)?.Count;
+                    // A selection made before the dialog is kept; with none, the last entry (the
+                    // one just added) is selected. The cast from int? throws when the data source
+                    // is not a List<Exporter>.
+                    cboExportersFlag.ItemIndex = preIndex != -1 ? preIndex : (int)(cboExportersFlag.Properties.DataSource as List<Exporter>)?.Count - 1;
                     // Called directly because changing ItemIndex may leave EditValue unchanged,
                     // and the detail fields must be rebound to the chosen record either way.
                     cboFlag_EditValueChanged(cboExportersFlag, new EventArgs());
@@ -69,10 +69,9 @@ namespace CertificadoOrigenDigital
                 {
                     frm.ShowDialog();
                     cboConsigneesFlag.Properties.DataSource = formularioPost.Consignees;
-                    // Moves to the list count, one past the last entry, whatever was selected
-                    // before; the ?? fallback applies only when the data source is not a
-                    // List<Consignee>.
-                    cboConsigneesFlag.ItemIndex = (cboConsigneesFlag.Properties.DataSource as List<Consignee>)?.Count ?? cboConsigneesFlag.ItemIndex;
+                    // Moves to the last entry, the one just added, whatever was selected before;
+                    // the ?? fallback applies only when the data source is not a List<Consignee>.
+                    cboConsigneesFlag.ItemIndex = (cboConsigneesFlag.Properties.DataSource as List<Consignee>)?.Count - 1 ?? cboConsigneesFlag.ItemIndex;
                     cboFlag_EditValueChanged(cboConsigneesFlag, new EventArgs());
                 }
             }
@@ -98,7 +97,7 @@ namespace CertificadoOrigenDigital
                     frm.ShowDialog();
                     int preIndex = cboProducersFlag.ItemIndex;
                     cboProducersFlag.Properties.DataSource = formularioPost.Producers;
-                    cboProducersFlag.ItemIndex = preIndex != -1 ? preIndex : (int)(cboProducersFlag.Properties.DataSource as List<Producer>)?.Count;
+                    cboProducersFlag.ItemIndex = preIndex != -1 ? preIndex : (int)(cboProducersFlag.Properties.DataSource as List<Producer>)?.Count - 1;
                     cboFlag_EditValueChanged(cboProducersFlag, new EventArgs());
                 }
             }
@@ -121,7 +120,7 @@ namespace CertificadoOrigenDigital
                     frm.ShowDialog();
                     // The data source is not reassigned here, so the dialog's additions show only
                     // if it edits the same list instance already bound to the combo.
-                    cboRepresentativesFlag.ItemIndex = (cboRepresentativesFlag.Properties.DataSource as List<Representative>)?.Count ?? cboRepresentativesFlag.ItemIndex;
+                    cboRepresentativesFlag.ItemIndex = (cboRepresentativesFlag.Properties.DataSource as List<Representative>)?.Count - 1 ?? cboRepresentativesFlag.ItemIndex;
                     cboFlag_EditValueChanged(cboRepresentativesFlag, new EventArgs());
                 }
             }
@@ -144,7 +143,7 @@ namespace CertificadoOrigenDigital
                     frm.ShowDialog();
                     int preIndex = cboOP3CsFlag.ItemIndex;
                     cboOP3CsFlag.Properties.DataSource = formularioPost.OP3Cs;
-                    cboOP3CsFlag.ItemIndex = preIndex != -1 ? preIndex : (int)(cboOP3CsFlag.Properties.DataSource as List<OP3C>)?.Count;
+                    cboOP3CsFlag.ItemIndex = preIndex != -1 ? preIndex : (int)(cboOP3CsFlag.Properties.DataSource as List<OP3C>)?.Count - 1;
                     cboFlag_EditValueChanged(cboOP3CsFlag, new EventArgs());
                 }
             }
@@ -171,7 +170,7 @@ namespace CertificadoOrigenDigital
                     frm.ShowDialog();
                     int preIndex = cboThirdOpFlag.ItemIndex;
                     cboThirdOpFlag.Properties.DataSource = formularioPost.ThirdOps;
-                    cboThirdOpFlag.ItemIndex = preIndex != -1 ? preIndex : (int)(cboThirdOpFlag.Properties.DataSource as List<ThirdOp>)?.Count;
+                    cboThirdOpFlag.ItemIndex = preIndex != -1 ? preIndex : (int)(cboThirdOpFlag.Properties.DataSource as List<ThirdOp>)?.Count - 1;
                     cboFlag_EditValueChanged(cboThirdOpFlag, new EventArgs());
                 }
             }
@@ -359,11 +358,11 @@ namespace CertificadoOrigenDigital
                 // then throw.
                 var ModelProperty = model.GetType().GetProperty(propertyName);
                 // The selected country is set before the Text binding is added; both the enum
-                // property and its nullable form are accepted.
+                // property and its nullable form are accepted, and a null one selects nothing.
                 if ( ModelProperty.PropertyType == typeof(CountriesCOD) || Nullable.GetUnderlyingType(ModelProperty.PropertyType) == typeof(CountriesCOD))
                 {
                     var cob = ModelProperty.GetValue(model, null);
-                    combo.SelectedItem = (CountriesCOD)cob;
+                    combo.SelectedItem = cob;
                 }
 
 
@@ -515,7 +514,10 @@ namespace CertificadoOrigenDigital
                     ChangedFromError = false;
                     return;
                 }
-                if (new frmMessageBox(MessageBoxButtons.OKCancel, ErrorPopUp + "\n¿Desea corregirlo ahora?", "Errores de validación en página " + (oldTab as MyXtraTabPage).Text, false, false).ShowDialog() == DialogResult.OK)
+                DialogResult corregir;
+                using (var frmErrores = new frmMessageBox(MessageBoxButtons.OKCancel, ErrorPopUp + "\n¿Desea corregirlo ahora?", "Errores de validación en página " + (oldTab as MyXtraTabPage).Text, false, false))
+                    corregir = frmErrores.ShowDialog();
+                if (corregir == DialogResult.OK)
                 {
                     // The flag is set before changing SelectedPage because that change fires the
                     // changing and changed handlers again.

@@ -152,6 +152,8 @@ namespace CertificadoOrigenDigital
             }
             try
             {
+                // Only the XML written by this Finalizar is sent.
+                formularioPost.XMLPath = null;
                 await CargarConProgreso();
                 // Checked: one XML per invoice; unchecked: a single XML for the whole certificate.
                 // A null EditValue would throw on the cast and end up in the catch below.

@@ -344,8 +344,10 @@ namespace CertificadoOrigenDigital
             });
 
             // Puts a "Seleccione una opción" entry with an empty id at index 0, so SelectedIndex 0
-            // below shows the prompt instead of a real type.
-            camara.Tipocertificado.Insert(0, new TipoCertificado());
+            // below shows the prompt instead of a real type. The list is camara's, so the entry is
+            // added only the first time.
+            if (camara.Tipocertificado.FirstOrDefault()?.COD_IdDescripcionTipoCertificadoOrigen != "")
+                camara.Tipocertificado.Insert(0, new TipoCertificado());
             camara.Tipocertificado[0].COD_DescripcionTipoCertificadoOrigen = "Seleccione una opción";
             camara.Tipocertificado[0].COD_IdDescripcionTipoCertificadoOrigen = "";
 
@@ -401,6 +403,7 @@ namespace CertificadoOrigenDigital
             InitializeErrors();
             Prep.PrepSubitems();
             //no entiendo porque es necesario
+            cboCodSubmitterType.Items.Clear();
             cboCodSubmitterType.Items.AddRange(camara.Tipocertificado.ToArray());
             cboCodSubmitterType.SelectedIndex = 0;
 
@@ -786,8 +789,9 @@ namespace CertificadoOrigenDigital
         }
 
         /// <summary>
-        /// Async variant of the same copy. It waits 200 ms after any IOException and retries. Only
-        /// a FileNotFoundException ends the loop, and only that message is recorded.
+        /// Async variant of the same copy. It waits 200 ms after any IOException; a
+        /// FileNotFoundException ends the loop, a file in use is retried and any other error is
+        /// thrown.
         /// </summary>
         public async Task<Collection<string>> DescargarArchivosWeb(string ruta, Stream stream)
         {
@@ -811,7 +815,10 @@ namespace CertificadoOrigenDigital
                         res.Add(e.Message);
                         break;
                     }
-
+                    // As in DescargarArchivos, only a file in use is retried.
+                    res.Add(e.Message);
+                    if (!CheckFileInUse(ruta))
+                        throw;
 
                 }
             }
@@ -821,7 +828,8 @@ namespace CertificadoOrigenDigital
 
         /// <summary>
         /// Returns true only when an exclusive write open fails with an IOException other than
-        /// FileNotFoundException. OpenOrCreate creates the file if it does not exist.
+        /// FileNotFoundException or DirectoryNotFoundException. OpenOrCreate creates the file if it
+        /// does not exist.
         /// </summary>
         static bool CheckFileInUse(string filename)
         {
@@ -832,7 +840,7 @@ namespace CertificadoOrigenDigital
             }
             catch (IOException ex)
             {
-                if (ex is FileNotFoundException) return false;
+                if (ex is FileNotFoundException || ex is DirectoryNotFoundException) return false;
                 return true;
             }
             fs.Close();

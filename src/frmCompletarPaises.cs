@@ -81,6 +81,7 @@ namespace CertificadoOrigenDigital
                         this.frmCOD.frmCountriesResult = true;
                         this.frmCOD.InitializeAndCheckForCountries();
                         this.Close();
+                        return;
                     }
                     else
                     {

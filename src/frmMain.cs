@@ -487,8 +487,7 @@ namespace CertificadoOrigenDigital
             {
                 string NroFact = "";
                 // With a single invoice, or when the picker is cancelled, the first invoice is
-                // applied. Every HSubitem gets it, including those that already had an invoice
-                // number.
+                // applied. Only the HSubitems without an invoice number get it.
                 if (Facturas.Count > 1)
                 {
                     using (CertificadoOrigenDigital.Forms.frmMain.frmPickFactura pick = new CertificadoOrigenDigital.Forms.frmMain.frmPickFactura(Facturas))
@@ -496,13 +495,13 @@ namespace CertificadoOrigenDigital
                         if (pick.ShowDialog() == DialogResult.OK)
                         {
                             NroFact = pick.NroFactura;
-                            HSubitems.ForEach(x => x.FacturaNro = NroFact);
+                            HSubitems.Where(x => string.IsNullOrWhiteSpace(x.FacturaNro)).ToList().ForEach(x => x.FacturaNro = NroFact);
                             return;
                         }
                     }
                 }
                 NroFact = Facturas.First().FACTURA;
-                HSubitems.ForEach(x => x.FacturaNro = NroFact);
+                HSubitems.Where(x => string.IsNullOrWhiteSpace(x.FacturaNro)).ToList().ForEach(x => x.FacturaNro = NroFact);
             }
         }
         #endregion
@@ -516,9 +515,9 @@ namespace CertificadoOrigenDigital
             if (cboFormulariosAcuerdos.EditValue == null)
             {
                 Utils.Loguear("Combo de Formularios/Acuerdos en null.", "");
-                var Formulario = new frmMessageBox(MessageBoxButtons.OK, "Debe seleccionar un formulario.", CertificadoOrigenDigitalLib.Constantes.TiposMensaje.Error).ShowDialog();
-                if (Formulario == DialogResult.OK)
-                    return;
+                // However the message is closed, nothing goes on without a form.
+                new frmMessageBox(MessageBoxButtons.OK, "Debe seleccionar un formulario.", CertificadoOrigenDigitalLib.Constantes.TiposMensaje.Error).ShowDialog();
+                return;
             }
 
             // Moving focus to another column makes the grid commit the cell being edited before
@@ -916,30 +915,33 @@ namespace CertificadoOrigenDigital
 
             if (SortedSubitems == null)
                 return;
+            // Grouped rows are projections: sorting them leaves HSubitems as it is.
+            bool agrupado = SortedSubitems != HSubitems;
             foreach (GridColumn column in c)
             {
-                // The property is resolved from the first row's runtime type each time. While
-                // grouped rows are bound the DataSource is still a List<Subitem>, so this also
-                // re-sorts those rows and writes them into HSubitems.
-                var Prop = SortedSubitems.FirstOrDefault().GetType().GetProperty(column.FieldName);
+                // The property is resolved from the first row's runtime type each time; an empty
+                // list has nothing to sort. While grouped rows are bound the DataSource is still a
+                // List<Subitem>, so this also re-sorts those rows.
+                var Prop = SortedSubitems.FirstOrDefault()?.GetType().GetProperty(column.FieldName);
                 if (Prop != null)
                 {
                     if (column.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending)
                     {
                         // Each sorted column re-orders the whole list in turn, so with several
                         // sort columns the last one in SortedColumns decides the final order.
-                        // Assigning to HSubitems too makes the sorted order survive a later
-                        // RestartGrouping.
-                        gridControlSubitems.DataSource = HSubitems = (gridControlSubitems.DataSource as List<Subitem>).OrderBy(x => Prop.GetValue(x, null))
+                        gridControlSubitems.DataSource = (gridControlSubitems.DataSource as List<Subitem>).OrderBy(x => Prop.GetValue(x, null))
                                                                                                                       .ToList();
                     }
                     else
                     {
-                        gridControlSubitems.DataSource = HSubitems = (gridControlSubitems.DataSource as List<Subitem>).OrderByDescending(x => Prop.GetValue(x, null))
+                        gridControlSubitems.DataSource = (gridControlSubitems.DataSource as List<Subitem>).OrderByDescending(x => Prop.GetValue(x, null))
                                                                                                                       .ToList();
                     }
                 }
             }
+            // The sorted subitems become HSubitems, so the order survives a later RestartGrouping.
+            if (!agrupado)
+                HSubitems = gridControlSubitems.DataSource as List<Subitem>;
         }
 
         private void btnHelp_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -1076,15 +1078,16 @@ namespace CertificadoOrigenDigital
         {
             frmMessageBox frmMsgBox = new frmMessageBox(MessageBoxButtons.OKCancel, "Hay artículos sin país de destino, ¿continuar de todos modos?", "Error al obtener países");
 
-            if (frmMsgBox.ShowDialog() == DialogResult.OK)
+            // OK continues without them; Cancel opens the form to complete them.
+            if (frmMsgBox.ShowDialog() == DialogResult.Cancel)
             {
                 frmCompletarPaises frmCmplPaises = new frmCompletarPaises(this.Countries, this.Subitems, this);
                 frmCmplPaises.ShowDialog();
             }
             else
             {
-                // The notice is shown only when this setting is true.
-                if (Settings.Default.DontShowChangesWillBeDiscarded)
+                // The notice is shown unless the user asked not to see it again.
+                if (!Settings.Default.DontShowChangesWillBeDiscarded)
                 {
                     frmMessageBox frmMsgBox1 = new frmMessageBox(MessageBoxButtons.OK, "Los artículos faltantes se excluirán del COD.", "Aviso", false, true);
                     frmMsgBox1.ShowDialog();

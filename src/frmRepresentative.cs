@@ -60,8 +60,9 @@ namespace CertificadoOrigenDigital
                 return true;
             }
             // Delete and Insert are handled here for the whole form, before the focused control
-            // receives them.
-            if (keyData == (Keys.Delete))
+            // receives them; Delete only on the grid's tab while no cell is being edited, so it
+            // still deletes characters in a text box.
+            if (keyData == (Keys.Delete) && tabCtrlRepresentatives.SelectedTab == tabModificar && this.gridViewModificar.ActiveEditor == null)
             {
                 btnBorrar.PerformClick();
                 return true;
@@ -173,6 +174,8 @@ namespace CertificadoOrigenDigital
                     // null id leaves it null.
                     repre.IDRepresentanteLegal = id.HasValue ? id.Value.ToString() : null;
                     PostForm?.Representatives?.Add(repre);
+                    Representatives.Add(repre);
+                    gridControlModificar.RefreshDataSource();
                     if (AuxMessages.ConfirmInsert() == DialogResult.OK)
                         this.Close();
                 }
@@ -199,7 +202,7 @@ namespace CertificadoOrigenDigital
             long longValue;
             // Only values that parse as a long are range-checked. Any other text passes this
             // handler unchanged.
-            if (long.TryParse(e.Value.ToString(), out longValue))
+            if (long.TryParse(e.Value?.ToString(), out longValue))
             {
                 if (!(e.Valid = Aux.NotNegativeNumber(longValue)))
                 {

@@ -39,8 +39,8 @@ namespace CertificadoOrigenDigital.Tests
             Assert.True(AccesoDB.Conectar("INTERNOS"));
             Sql("DELETE FROM COD.Goods WHERE Interno = @p0; DELETE FROM COD.Invoice WHERE Interno = @p0; DELETE FROM COD.BASE WHERE Interno = @p0;" +
                 "DELETE FROM VELVANOR.subitems WHERE Interno = @p0; DELETE FROM VELVANOR.facturas WHERE Interno = @p0; DELETE FROM VELVANOR.caratulas WHERE interno = @p0;" +
-                "DELETE FROM COD.Camara WHERE Nombre = @p0; DELETE FROM COD.Exporter WHERE ExporterBusinessName = @p0; DELETE FROM COD.Importer WHERE ImporterBusinessName = @p0;" +
-                "DELETE FROM COD.ThirdOp WHERE ThirdOpBusinessName = @p0; DELETE FROM COD.Producer WHERE ProducerBusinessName LIKE 'TC1%'; DELETE FROM COD.Representative WHERE RepresentativeBusinessName = @p0;" +
+                "DELETE FROM COD.Camara WHERE Nombre = @p0; DELETE FROM COD.Exporter WHERE ExporterBusinessName LIKE 'TC1%'; DELETE FROM COD.Importer WHERE ImporterBusinessName = @p0;" +
+                "DELETE FROM COD.ThirdOp WHERE ThirdOpBusinessName = @p0; DELETE FROM COD.Producer WHERE ProducerBusinessName LIKE 'TC1%'; DELETE FROM COD.Representative WHERE RepresentativeBusinessName LIKE 'TC1%';" +
                 "REPLACE INTO VELVANOR.paises VALUES ('TCD', 'Chile TC', 'CHILE', 1); REPLACE INTO VELVANOR.provincias VALUES ('TCO', 'Origen TC');" +
                 "REPLACE INTO VELVANOR.unidades VALUES ('TCU', 'KG', 'Kilogramo'); REPLACE INTO VELVANOR.COD_DescripcionNormasOrigen VALUES ('TCN', 'Art. 3 a)', ''), ('TCM', 'Art. 3 b)', '');" +
                 "REPLACE INTO COD.Formulario VALUES ('F35'), ('F33'); REPLACE INTO COD.Agreement VALUES ('ACE35', 'ACE 35'), ('ACE33', 'ACE 33');" +
@@ -53,7 +53,7 @@ namespace CertificadoOrigenDigital.Tests
                 "INSERT INTO COD.Exporter VALUES (NULL, @p0, '30-1', 'Calle 1', 'Rosario', 'Centro', 'ARGENTINA', '341-1', NULL, 'exp@tc.com', 'http://tc.com');" +
                 "INSERT INTO COD.Importer VALUES (NULL, @p0, '76-1', 'Calle 2', 'Santiago', 'Centro', 'CHILE', '56-1', NULL, 'imp@tc.cl', 'http://tc.cl');" +
                 "INSERT INTO COD.ThirdOp VALUES (NULL, @p0, 'Calle 3', 'URUGUAY', 'T-1', NULL, '1');" +
-                "INSERT INTO COD.Representative (RepresentativeBusinessName, RepresentativeSubmitterName, RepresentativeSubmitterTitle, RepresentativeCountry) VALUES (@p0, 'Ana', 'Apoderada', 'ARGENTINA');" +
+                "INSERT INTO COD.Representative (RepresentativeBusinessName, RepresentativeSubmitterName, RepresentativeSubmitterTitle, RepresentativeCountry) VALUES (@p0, 'Ana', 'Apoderada', 'ARGENTINA'), ('TC1 Sin país', 'Eva', 'Apoderada', NULL);" +
                 "INSERT INTO COD.Producer (ProducerBusinessName, ProducerCountry) VALUES ('TC1 Norte', 'ARGENTINA'), ('TC1 Sur', 'ARGENTINA')", "TC1");
             Settings.Default.Camara = Escalar("SELECT IDCamara FROM COD.Camara WHERE Nombre = 'TC1'").ToString();
             Settings.Default.COD = carpeta;
@@ -204,6 +204,20 @@ namespace CertificadoOrigenDigital.Tests
             Assert.Equal(new[] { "General", "Exportador", "Importador", "Consignatario", "Transporte", "Tercer operador", "Observaciones", "Mercaderías" },
                 Campo<TabControl>(cod, "tabGrupos").TabPages.Cast<TabPage>().Select(x => x.Text));
             Assert.Equal("ACE 35", Control<Control>(cod, "txtAgreementName").Text);
+            Assert.Equal(cod.camara.Tipocertificado, Control<ComboBox>(cod, "cboCodSubmitterType").Items.Cast<object>());
+
+            // Un exportador dado de alta en su diálogo, sin otro elegido antes, queda elegido.
+            Control<ComboBox>(cod, "cboExportersFlag").SelectedIndex = -1;
+            Atendiendo(Campo<BarItem>(cod, "btnAddExporter").PerformClick, f =>
+            {
+                if (!(f is frmABMImpExpProd)) return false;
+                Controles(f).OfType<Button>().First(x => x.Name == "btnNuevo").PerformClick();
+                Controles(f).OfType<CustomTextBox>().First(x => x.Name.EndsWith("BusinessName")).Text = "TC1 Nuevo";
+                Controles(f).OfType<Button>().First(x => x.Name == "btnAceptar").PerformClick();
+                f.Close();
+                return true;
+            });
+            Assert.Equal("TC1 Nuevo", Control<ComboBox>(cod, "cboExportersFlag").Text);
             Completar(cod);
             Control<Control>(cod, "txtExporterEmail").Text = "";
 
@@ -249,6 +263,20 @@ namespace CertificadoOrigenDigital.Tests
             var cod = AbrirCOD();
             Completar(cod);
             Campo<BarEditItem>(cod, "chkUnCODFactura").EditValue = true;
+            // Sin carpeta no se escribe ni se envía nada, y no hay error.
+            bool cancelada = false;
+            Atendiendo(() =>
+            {
+                Campo<BarItem>(cod, "btnFinalizar").PerformClick();
+                Esperar(() => cancelada && !Application.OpenForms.Cast<Form>().Any(x => x.Modal));
+            }, f =>
+            {
+                if (f is frmMessageBox) return false;
+                Controles(f).OfType<Button>().First(x => x.Text == "Cancel").PerformClick();
+                return cancelada = true;
+            });
+            Assert.DoesNotContain(mensajes, x => x.Contains("excepción"));
+            Assert.Empty(Directory.GetFiles(carpeta));
             Finalizar(cod, 2);
 
             Assert.Equal(new[] { "COD_TC1_TC-A.xml", "COD_TC1_TC-B.xml" }, Directory.GetFiles(carpeta).Select(Path.GetFileName).OrderBy(x => x));
@@ -271,6 +299,10 @@ namespace CertificadoOrigenDigital.Tests
         {
             var cod = AbrirCOD("ACE33 - F33");
             decimal? idcod = cod.CODIdentity;
+            // Un representante sin país se elige sin error y deja el país sin elegir.
+            Atendiendo(() => Elegir(cod, "cboRepresentativesFlag", "TC1 Sin país"));
+            Assert.DoesNotContain(mensajes, x => x.Contains("excepción"));
+            Assert.Equal(-1, Control<ComboBox>(cod, "cboRepresentativeCountry").SelectedIndex);
             Completar(cod);
             foreach (var productor in new[] { "TC1 Norte", "TC1 Sur" })
             {
@@ -299,6 +331,7 @@ namespace CertificadoOrigenDigital.Tests
                     Guardar(regenerado);
                     Assert.Equal("TC1", Control<Control>(regenerado, "txtExporterBusinessName").Text);
                     Assert.Equal("Marítimo", Control<Control>(regenerado, "txtTransportMeans").Text);
+                    Assert.Equal("TC1", Control<ComboBox>(regenerado, "cboRepresentativesFlag").Text);
                     Assert.Equal(2, regenerado.ProducersList.Count);
                     Assert.All(regenerado.formularioPost.Invoices, x => Assert.Equal(new DateTime(2026, 1, 2), x.InvoiceDate));
                     Completar(regenerado);

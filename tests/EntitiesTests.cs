@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CertificadoOrigenDigitalDA.DA;
 using DevExpress.XtraGrid;
@@ -16,12 +17,12 @@ namespace CertificadoOrigenDigital.Tests
 
         public static void Click(Form form, string boton) => Buscar<Button>(form, boton).PerformClick();
 
-        /// <summary>Corre la acción aceptando los frmMessageBox que se abran mientras tanto.</summary>
-        public static void AceptandoMensajes(Action accion)
+        /// <summary>Corre la acción contestando (por omisión, aceptando) los frmMessageBox que se abran mientras tanto.</summary>
+        public static void AceptandoMensajes(Action accion, DialogResult respuesta = DialogResult.OK)
         {
             using (var timer = new Timer { Interval = 100 })
             {
-                timer.Tick += (s, e) => Application.OpenForms.OfType<frmMessageBox>().ToList().ForEach(x => x.DialogResult = DialogResult.OK);
+                timer.Tick += (s, e) => Application.OpenForms.OfType<frmMessageBox>().ToList().ForEach(x => x.DialogResult = respuesta);
                 timer.Start();
                 accion();
             }
@@ -102,14 +103,18 @@ namespace CertificadoOrigenDigital.Tests
             string nombre = "Prueba " + Guid.NewGuid().ToString("N").Substring(0, 10);
             Func<Form> abrir = () => { var f = new frmRepresentative(); f.Show(); return f; };
             string errores = null;
-            int cierres = 0, cierresConErrores = -1;
-            // Como desde la ventana principal (ShowDialog): sin Cargo queda abierto con el error; con Cargo guarda y cierra.
+            int cierres = 0, cierresConErrores = -1, fila = -1;
+            bool suprimirManejado = true;
+            // Como desde la ventana principal (ShowDialog): sin Cargo queda abierto con el error; con Cargo guarda, y
+            // cerrando el aviso con la cruz sigue abierto con el nuevo en la grilla.
             using (Form form = new frmRepresentative())
             {
                 form.FormClosing += (s, e) => cierres++;
                 form.Shown += (s, e) => form.BeginInvoke((Action)(() =>
                 {
                     Ventanas.Click(form, "btnNuevo");
+                    // Suprimir en la página de alta es del cuadro de texto, no borra el registro elegido.
+                    suprimirManejado = (bool)typeof(frmRepresentative).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new Message(), Keys.Delete });
                     var campos = new Dictionary<string, string> { { "SubmitterName", nombre }, { "BusinessName", "Cámara de prueba" },
                         { "Telephone", "11-2345-6789" }, { "Fax", "11-2345-6780" }, { "Email", "prueba@ejemplo.org" }, { "URL", "http://ejemplo.com" } };
                     foreach (var c in campos)
@@ -121,12 +126,16 @@ namespace CertificadoOrigenDigital.Tests
                         cierresConErrores = cierres;
                         Ventanas.Buscar<CustomTextBox>(form, "txtRepresentativeSubmitterTitle").Text = "Gerente";
                         Ventanas.Click(form, "btnAceptar");
+                        fila = Fila(form, "SubmitterName", nombre);
+                        form.Close();
                     }));
                 }));
-                Ventanas.AceptandoMensajes(() => form.ShowDialog());
+                Ventanas.AceptandoMensajes(() => form.ShowDialog(), DialogResult.Cancel);
             }
+            Assert.False(suprimirManejado);
             Assert.Contains("Cargo", errores);
             Assert.Equal(0, cierresConErrores);
+            Assert.True(fila >= 0);
             EditarYBorrar(abrir, "SubmitterName", nombre);
         }
     }

@@ -110,13 +110,25 @@ namespace CertificadoOrigenDigital.Tests
         [Fact]
         public void IniciaConInternoMostrandoLosSubitemsValidosYLosAcuerdosDelDestino()
         {
+            // La factura elegida va a los subítems que no tienen una.
+            Sql("UPDATE VELVANOR.subitems SET FacturaNro = 'TMF-A' WHERE Interno = 'TM1' AND NroItem = 3");
             Abrir("TM1", f => f is Forms.frmMain.frmPickFactura && Elegir(f, "TMF-B"));
 
             Assert.Equal(new[] { 1, 2, 3 }, Grilla().Select(x => x.NroItem));
             Assert.Same(main.HSubitems, Grilla());
-            Assert.All(Grilla(), x => Assert.Equal("TMF-B", x.FacturaNro));
+            Assert.Equal(new[] { "TMF-B", "TMF-B", "TMF-A" }, Grilla().Select(x => x.FacturaNro));
             Assert.Equal(new object[] { "ACE35 - TMF" }, main.RepoFormsAgreements.Items);
             Assert.Contains("TM1", main.Text);
+
+            // Generar COD sin formulario, cerrando el aviso con la cruz: no sigue.
+            Grilla().ForEach(x => x.Incluir = true);
+            main.camara = main.Camaras.First();
+            Atendiendo(Campo<BarItem>(main, "btnGenerarCOD").PerformClick, f =>
+            {
+                f.DialogResult = DialogResult.Cancel;
+                return true;
+            });
+            Assert.Empty(Application.OpenForms.OfType<frmCargarFormulario>());
         }
 
         /// <summary>Elige el interno en frmBuscarInterno y confirma.</summary>
@@ -169,6 +181,10 @@ namespace CertificadoOrigenDigital.Tests
             ncm.CheckState = CheckState.Checked;
             cambiar();
             Assert.Equal(new[] { "1111 150 5", "2222 70 4" }, Grilla().OrderBy(x => x.NCM).Select(x => $"{x.NCM} {x.FOB:0} {x.Cantidad:0}"));
+            // Ordenar las filas agrupadas no cambia los subítems.
+            vista.Columns["FOB"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+            typeof(frmMain).GetMethod("gridViewSubitems_EndSorting", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { vista, EventArgs.Empty });
+            Assert.Equal(new[] { "2222", "1111" }, Grilla().Select(x => x.NCM));
 
             ncm.CheckState = CheckState.Unchecked;
             cambiar();
@@ -179,8 +195,20 @@ namespace CertificadoOrigenDigital.Tests
         [Fact]
         public void CompletarPaisesDeLosSubitemsQueNoLoTienenConEdicionMultiple()
         {
+            // Aceptar sigue sin los subítems que no tienen país, con el aviso.
+            Abrir("TM2");
+            Assert.Contains("Aviso", mensajes);
+            Assert.Equal(new[] { 2 }, Grilla().Select(x => x.NroItem));
+            main.Dispose();
+
+            // Cancelar abre el formulario para completarlos.
             Abrir("TM2", f =>
             {
+                if (f.Text == "Error al obtener países")
+                {
+                    f.DialogResult = DialogResult.Cancel;
+                    return true;
+                }
                 if (!(f is frmCompletarPaises)) return false;
                 // Con las dos celdas de país seleccionadas, lo que se elige en una se copia a la otra.
                 var vista = (GridView)Controles(f).OfType<GridControl>().First().MainView;

@@ -171,8 +171,10 @@ namespace CertificadoOrigenDigital.Auxiliares
             // stays null.
             Identity = null;
             // The first item of the result is true when an insert succeeded, and the second is
-            // true when an update succeeded. At most one of them can be true.
-            if (GetEntity(EntityDA, Entity, IDValue, IDColumn) == null)
+            // true when an update succeeded. At most one of them can be true. The lookup is not
+            // wrapped in GetEntity, so a database error reaches the caller instead of becoming an
+            // insert.
+            if (!(EntityDA.GetFromCOD(IDValue, IDColumn) is T))
                 return Tuple.Create(InsertEntityByAttribute(Entity, ConnectionString, Attribute, out Identity), false);
             else
                 return Tuple.Create(false, UpdateEntity(Entity, ConnectionString, IDColumn, IDValue));
@@ -190,7 +192,7 @@ namespace CertificadoOrigenDigital.Auxiliares
 
         public Tuple<bool, bool> InsertIfNotExistsElseUpdate<T, U>(dynamic EntityDA, T Entity, string ConnectionString, object IDValue, string IDColumn, U Attribute) where U : Type
         {
-            if (GetEntity(EntityDA, Entity, IDValue, IDColumn) == null)
+            if (!(EntityDA.GetFromCOD(IDValue, IDColumn) is T))
                 return Tuple.Create(InsertEntityByAttribute(Entity, ConnectionString, Attribute), false);
             else
                 return Tuple.Create(false, UpdateEntity(Entity, ConnectionString, IDColumn, IDValue));
@@ -367,34 +369,40 @@ namespace CertificadoOrigenDigital.Auxiliares
         {
             grid.Columns.ToList().ForEach(x =>
             {
-                // currentRow is reset for every column, so only row 0 is ever checked. The
-                // increment below never carries over to the next column.
+                // Every row of the column is checked (row 0 always); the first error marks the
+                // column and ends its check.
                 int currentRow = 0;
-                object value = grid.GetRowCellValue(currentRow, x);
-                if (value == null)
+                do
                 {
-                    grid.SetColumnError(x, "El campo es requerido");
-                    Errors.Add(string.Format("El campo {0} es requerido", x));
-                }
-                else if (value.ToString() == "")
-                {
-                    grid.SetColumnError(x, "El campo es requerido");
-                    Errors.Add(string.Format("El campo {0} es requerido", x));
-                }
-                else
-                {
-                    decimal dec;
-                    // Only values that parse as decimal zero are rejected. Non-numeric text
-                    // passes, and so does a negative number.
-                    if (Decimal.TryParse(value.ToString(), out dec) && dec == 0)
+                    object value = grid.GetRowCellValue(currentRow, x);
+                    if (value == null)
                     {
-                        grid.SetColumnError(x, "El campo debe ser mayor que 0");
-                        Errors.Add(string.Format("El campo {0} debe ser mayor que 0", x));
+                        grid.SetColumnError(x, "El campo es requerido");
+                        Errors.Add(string.Format("El campo {0} es requerido", x));
+                        return;
+                    }
+                    else if (value.ToString() == "")
+                    {
+                        grid.SetColumnError(x, "El campo es requerido");
+                        Errors.Add(string.Format("El campo {0} es requerido", x));
+                        return;
                     }
                     else
-                        grid.SetColumnError(x, null);
-                }
-                currentRow++;
+                    {
+                        decimal dec;
+                        // Values that parse as a decimal of zero or less are rejected. Non-numeric
+                        // text passes.
+                        if (Decimal.TryParse(value.ToString(), out dec) && dec <= 0)
+                        {
+                            grid.SetColumnError(x, "El campo debe ser mayor que 0");
+                            Errors.Add(string.Format("El campo {0} debe ser mayor que 0", x));
+                            return;
+                        }
+                        else
+                            grid.SetColumnError(x, null);
+                    }
+                    currentRow++;
+                } while (currentRow < grid.RowCount);
             });
         }
 

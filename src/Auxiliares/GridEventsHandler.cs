@@ -1,6 +1,7 @@
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils;
+using System;
 using System.Windows.Forms;
 
 namespace CertificadoOrigenDigital.Auxiliares
@@ -15,7 +16,12 @@ namespace CertificadoOrigenDigital.Auxiliares
       {
         foreach (var propiedad in Entidad.GetType().GetProperties())
         {
-          propiedad.SetValue(Entidad, view.GetRowCellValue(info.RowHandle, view.Columns[propiedad.Name]).ToString(), null);
+          // Sólo las propiedades con columna y celda con valor, convertido al tipo de la propiedad.
+          var columna = view.Columns[propiedad.Name];
+          object valor = columna == null ? null : view.GetRowCellValue(info.RowHandle, columna);
+          Type tipo = Nullable.GetUnderlyingType(propiedad.PropertyType) ?? propiedad.PropertyType;
+          if (valor != null && propiedad.CanWrite)
+            propiedad.SetValue(Entidad, tipo.IsInstanceOfType(valor) ? valor : Convert.ChangeType(valor, tipo), null);
         }
       }
       return Entidad;

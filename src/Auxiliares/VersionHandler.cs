@@ -37,7 +37,9 @@ namespace CertificadoOrigenDigital.Auxiliares
                 TransferOptions transferOptions = new TransferOptions();
                 transferOptions.TransferMode = TransferMode.Binary;
 
-                return session.GetFiles(FileName, LocalPath + "ArchivosVersion\\", false, transferOptions).Transfers.FirstOrDefault().Destination;
+                TransferOperationResult resultado = session.GetFiles(FileName, LocalPath + "ArchivosVersion\\", false, transferOptions);
+                resultado.Check();
+                return resultado.Transfers.FirstOrDefault().Destination;
             }
         }
 

@@ -271,7 +271,12 @@ namespace DevExpress.XtraEditors
             if (!Equals(v, EditValue)) EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        public int ItemIndex { get => SelectedIndex; set => SelectedIndex = value >= 0 && value < Items.Count ? value : -1; }
+        // Como el original, el índice es el de la lista enlazada tal como está ahora.
+        public int ItemIndex
+        {
+            get => SelectedIndex;
+            set { if (Properties.DataSource is IList l && l.Count != Items.Count) Reload(); SelectedIndex = value >= 0 && value < Items.Count ? value : -1; }
+        }
 
         public object EditValue
         {

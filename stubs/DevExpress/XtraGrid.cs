@@ -525,6 +525,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ClearSelection() => G?.ClearSelection();
         public void SelectCell(int rowHandle, GridColumn column) { var g = G; if (g != null && column?.Col != null && column.Col.Visible && rowHandle >= 0 && rowHandle < g.Rows.Count) g[column.Col.Index, rowHandle].Selected = true; }
         public void SelectRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < G?.Rows.Count) G.Rows[rowHandle].Selected = true; }
+        public void UnselectRow(int rowHandle)
+        {
+            if (!(rowHandle >= 0 && rowHandle < G?.Rows.Count)) return;
+            foreach (DataGridViewCell c in G.Rows[rowHandle].Cells) c.Selected = false;
+            if (rowHandle == FocusedRowHandle) G.CurrentCell = null; // la fila con el foco tampoco cuenta como elegida
+        }
 
         // Quita de la lista enlazada los objetos de las filas seleccionadas.
         public void DeleteSelectedRows()

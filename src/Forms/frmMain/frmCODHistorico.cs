@@ -125,9 +125,8 @@ namespace CertificadoOrigenDigital.Forms.frmMain
         }
 
         /// <summary>
-        /// Deletes each selected record from the database one at a time, then removes all selected
-        /// rows from the grid. Rows are removed from the grid even when their database delete
-        /// reported failure.
+        /// Deletes each selected record from the database one at a time, then removes from the grid
+        /// the selected rows whose delete succeeded.
         /// </summary>
         private void btnBorrar_Click(object sender, EventArgs e)
         {
@@ -145,6 +144,7 @@ namespace CertificadoOrigenDigital.Forms.frmMain
                     // value.
                     if (!Aux.DeleteEntity<BASE>(record, DA.AccesoDB.Conn, nameof(record.IDCOD), record.IDCOD.HasValue? record.IDCOD.Value.ToString(): null))
                     {
+                        gridViewCODs.UnselectRow(handle);
                         AuxMessages.ReportError(ErrorsEnum.Generic, "No se logró eliminar el registro");
                     }
                 }
