@@ -29,7 +29,17 @@ namespace CertificadoOrigenDigital.Tests
             int puerto = ((IPEndPoint)libre.LocalEndpoint).Port;
             libre.Stop();
 
-            using (var ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"-m pyftpdlib -i 127.0.0.1 -p {puerto} -u u -P p -d {dir}") { UseShellExecute = false, RedirectStandardError = true }))
+            // Servidor FTPS con un certificado para 127.0.0.1 en el que confía este usuario.
+            string cert = Path.Combine(dir, "cert.pem");
+            Process.Start("openssl", $"req -x509 -newkey rsa:2048 -nodes -keyout {cert} -out {cert} -days 1 -subj /CN=127.0.0.1 -addext subjectAltName=IP:127.0.0.1").WaitForExit();
+            var openssl = Process.Start(new ProcessStartInfo("openssl", $"x509 -hash -noout -in {cert}") { UseShellExecute = false, RedirectStandardOutput = true });
+            string confianza = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "new-certs", "Trust", openssl.StandardOutput.ReadLine() + ".0");
+            Directory.CreateDirectory(Path.GetDirectoryName(confianza));
+            File.Copy(cert, confianza, true);
+            string servidor = "from pyftpdlib.authorizers import DummyAuthorizer; from pyftpdlib.handlers import TLS_FTPHandler; from pyftpdlib.servers import FTPServer; " +
+                $"a = DummyAuthorizer(); a.add_user('u', 'p', '{dir}'); TLS_FTPHandler.authorizer = a; TLS_FTPHandler.certfile = '{cert}'; " +
+                $"TLS_FTPHandler.tls_control_required = TLS_FTPHandler.tls_data_required = True; FTPServer(('127.0.0.1', {puerto}), TLS_FTPHandler).serve_forever()";
+            using (var ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"-c \"{servidor}\"") { UseShellExecute = false, RedirectStandardError = true }))
             {
                 try
                 {
@@ -56,6 +66,7 @@ namespace CertificadoOrigenDigital.Tests
                 finally
                 {
                     if (!ftp.HasExited) ftp.Kill();
+                    File.Delete(confianza);
                 }
             }
         }

@@ -25,6 +25,8 @@ namespace CertificadoOrigenDigital.Auxiliares
             SessionOptions sessionOptions = new SessionOptions
             {
                 Protocol = WinSCP.Protocol.Ftp,
+                // Credenciales y datos de versión viajan cifrados (FTPS), con el certificado del servidor verificado.
+                FtpSecure = FtpSecure.Explicit,
                 HostName = Settings.Default.FtpHost,
                 UserName = Settings.Default.FtpUser,
                 Password = Settings.Default.FtpPassword
@@ -68,6 +70,8 @@ namespace CertificadoOrigenDigital.Auxiliares
             SessionOptions sessionOptions = new SessionOptions
             {
                 Protocol = WinSCP.Protocol.Ftp,
+                // Credenciales y datos de versión viajan cifrados (FTPS), con el certificado del servidor verificado.
+                FtpSecure = FtpSecure.Explicit,
                 HostName = Settings.Default.FtpHost,
                 UserName = Settings.Default.FtpUser,
                 Password = Settings.Default.FtpPassword

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Security;
 using System.Text.RegularExpressions;
 using FluentFTP;
 
@@ -9,10 +10,12 @@ namespace WinSCP
 {
     public enum Protocol { Sftp, Scp, Ftp, Webdav, S3 }
     public enum TransferMode { Binary, Ascii, Automatic }
+    public enum FtpSecure { None, Implicit, Explicit }
 
     public sealed class SessionOptions
     {
         public Protocol Protocol { get; set; }
+        public FtpSecure FtpSecure { get; set; }
         public string HostName { get; set; }
         public int PortNumber { get; set; }
         public string UserName { get; set; }
@@ -78,6 +81,9 @@ namespace WinSCP
             int port = o.PortNumber, i = host.LastIndexOf(':');
             if (port == 0 && i > 0) { port = int.Parse(host.Substring(i + 1)); host = host.Substring(0, i); }
             ftp = new FtpClient(host, o.UserName, o.Password, port == 0 ? 21 : port);
+            ftp.Config.EncryptionMode = o.FtpSecure == FtpSecure.Explicit ? FtpEncryptionMode.Explicit : o.FtpSecure == FtpSecure.Implicit ? FtpEncryptionMode.Implicit : FtpEncryptionMode.None;
+            // Con TLS sólo se acepta un certificado válido para el host.
+            ftp.ValidateCertificate += (c, e) => e.Accept = e.PolicyErrors == SslPolicyErrors.None;
             ftp.Connect();
         }
 
