@@ -7,7 +7,9 @@ namespace CertificadoOrigenDigital
 {
     /// <summary>
     /// Cuadro de mensaje del sistema. Con withPanel muestra la opción de no volver a mostrar el
-    /// aviso, que se guarda en Settings.DontShowCountriesWillBeExcluded.
+    /// aviso de que los ítems sin país se excluyen del COD, que se guarda en
+    /// Settings.DontShowCountriesWillBeExcluded y DontShowChangesWillBeDiscarded (el mismo aviso
+    /// en frmCompletarPaises y en la ventana principal).
     /// </summary>
     public class frmMessageBox : Form
     {
@@ -47,7 +49,7 @@ namespace CertificadoOrigenDigital
         {
             if (chkNoMostrar != null && chkNoMostrar.Checked)
             {
-                Settings.Default.DontShowCountriesWillBeExcluded = true;
+                Settings.Default.DontShowCountriesWillBeExcluded = Settings.Default.DontShowChangesWillBeDiscarded = true;
                 Settings.Default.Save();
             }
             base.OnFormClosed(e);
