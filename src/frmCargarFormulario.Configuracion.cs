@@ -102,7 +102,7 @@ namespace CertificadoOrigenDigital
                     // N_A_ is never offered. PERU is also removed from the importer and
                     // destination lists.
                     var countries = Enum.GetValues(typeof(CountriesCOD)).Cast<CountriesCOD>().Where(x => x != CountriesCOD.N_A_).ToList();
-                    var ImportingCountruies = countries.Where(x => x != CountriesCOD.PERU).ToList();
+                    var importingCountries = countries.Where(x => x != CountriesCOD.PERU).ToList();
                 
                     // Every combo shares the same list instance. Giving each combo its own
                     // BindingContext keeps its selection independent; without it, all combos bound
@@ -118,9 +118,9 @@ namespace CertificadoOrigenDigital
                     cboProducerCountry.BindingContext = new BindingContext();
                     cboProducerCountry.DataSource = countries;
                     cboImporterCountry.BindingContext = new BindingContext();
-                    cboImporterCountry.DataSource = ImportingCountruies;
+                    cboImporterCountry.DataSource = importingCountries;
                     cboTransportCountryDestination.BindingContext = new BindingContext();
-                    cboTransportCountryDestination.DataSource = ImportingCountruies;
+                    cboTransportCountryDestination.DataSource = importingCountries;
                     cboConsigneeCountry.BindingContext = new BindingContext();
                     cboConsigneeCountry.DataSource = countries;
                 }
@@ -213,28 +213,28 @@ namespace CertificadoOrigenDigital
                 comboOtherInstances.TextEditStyle = TextEditStyles.DisableTextEditor;
 
 
-                string control;
+                string controlName;
                 Control field = null;
                 // Spec keys are property names of formularioPost. Each key's control is looked up
                 // as "txt" + key first, then "cbo" + key.
                 foreach (KeyValuePair<string, string> kvp in MapeoCod.GetFormSpec(FormAgreement.Item1.Name))
                 {
-                    string aux = AdaptSubscriberToRepresentativeName(kvp.Key);
-                    KeyValuePair<string, string> fieldItem = new KeyValuePair<string, string>(aux, kvp.Value);
-                    control = "txt" + aux;
-                    field = (Control)Controls.Find(control, searchAllChildren: true).FirstOrDefault();
+                    string propertyName = AdaptSubscriberToRepresentativeName(kvp.Key);
+                    KeyValuePair<string, string> fieldItem = new KeyValuePair<string, string>(propertyName, kvp.Value);
+                    controlName = "txt" + propertyName;
+                    field = Controls.Find(controlName, searchAllChildren: true).FirstOrDefault();
 
                     if (field == null)
                     {
-                        control = "cbo" + aux;
-                        field = (Control)Controls.Find(control, searchAllChildren: true).FirstOrDefault();
+                        controlName = "cbo" + propertyName;
+                        field = Controls.Find(controlName, searchAllChildren: true).FirstOrDefault();
                     }
 
                     if (field != null)
                     {
                         // The control's Text is two-way bound to the formularioPost property with
                         // the same name.
-                        field.DataBindings.Add("Text", formularioPost, aux, false);
+                        field.DataBindings.Add("Text", formularioPost, propertyName, false);
 
                         switch (kvp.Value)
                         {
@@ -270,7 +270,7 @@ namespace CertificadoOrigenDigital
                                 break;
                         }
                     }
-                    else if (aux.Contains("Goods"))
+                    else if (propertyName.Contains("Goods"))
                     {
                         SwitchGoodsField(fieldItem, comboOtherInstances, comboGoodsItemRVC);
                     }
@@ -447,7 +447,7 @@ namespace CertificadoOrigenDigital
                 // A single CancelEventArgs instance is shared by every required-field check in the
                 // loop.
                 CancelEventArgs e = new CancelEventArgs();
-                EventArgs v = new EventArgs();
+                EventArgs args = new EventArgs();
 
                 // Every page must be a MyXtraTabPage, because the cast in the foreach throws on
                 // any other page type.
@@ -463,16 +463,16 @@ namespace CertificadoOrigenDigital
                     tabPageControles.Where(x => x.Tag != null && (bool)x.Tag == true).ToList().ForEach(x => ValidateNotEmpty(x, e));
 
                     ////Telephone
-                    ValidatePhoneFax(tabPageControles.FirstOrDefault(x => x.Name.Contains("Telephone")), v);
+                    ValidatePhoneFax(tabPageControles.FirstOrDefault(x => x.Name.Contains("Telephone")), args);
 
                     ////Fax
-                    ValidatePhoneFax(tabPageControles.FirstOrDefault(x => x.Name.Contains("Fax")), v);
+                    ValidatePhoneFax(tabPageControles.FirstOrDefault(x => x.Name.Contains("Fax")), args);
 
                     ////Email
-                    ValidateEmail(tabPageControles.FirstOrDefault(x => x.Name.Contains("Email")), v);
+                    ValidateEmail(tabPageControles.FirstOrDefault(x => x.Name.Contains("Email")), args);
 
                     ////URL
-                    ValidateURL(tabPageControles.FirstOrDefault(x => x.Name.Contains("URL")), v);
+                    ValidateURL(tabPageControles.FirstOrDefault(x => x.Name.Contains("URL")), args);
                 }
 
                 // This always returns true, so btnFinalizar_Click relies on SearchErrorTabs to

@@ -277,16 +277,16 @@ namespace CertificadoOrigenDigital
 
         private void cboFlag_EditValueChanged(object sender, EventArgs e)
         {
-            LookUpEdit flag = (LookUpEdit)sender;
+            LookUpEdit combo = (LookUpEdit)sender;
 
-            if (flag.Parent == null)
+            if (combo.Parent == null)
             {
                 return;
             }
-            flag.Refresh();
-            dynamic Data = flag?.Properties?.DataSource;
+            combo.Refresh();
+            dynamic Data = combo?.Properties?.DataSource;
 
-            var ControlsToBlank = flag.Parent.Controls.OfType<Control>().Where(x => x.Name.Contains("txt") || x.Name.Contains("cbo"));
+            var ControlsToBlank = combo.Parent.Controls.OfType<Control>().Where(x => x.Name.Contains("txt") || x.Name.Contains("cbo"));
 
             // With no data source or an empty list, every txt/cbo field on the panel is cleared
             // instead of bound.
@@ -297,10 +297,10 @@ namespace CertificadoOrigenDigital
             }
 
 
-            var Tipo = "";
+            var propertyName = "";
             // Data is dynamic, so indexing resolves at run time; ItemIndex must stay below
             // Data.Count or the indexer throws.
-            var CurrItem = flag.ItemIndex >= 0 ? Data[flag.ItemIndex] : null;
+            var CurrItem = combo.ItemIndex >= 0 ? Data[combo.ItemIndex] : null;
             foreach (var ControlChanging in ControlsToBlank)
             {
                 // The combo itself and any other "Flag" control are skipped so the selector is
@@ -311,10 +311,10 @@ namespace CertificadoOrigenDigital
                     // name is the model property to bind, e.g. "txtConsigneeCity" gives
                     // "ConsigneeCity". Every control on the panel must follow this naming, or
                     // binding fails at run time.
-                    Tipo = ControlChanging.Name.Substring(3, ControlChanging.Name.Length - 3);
-                    if (flag.ItemIndex >= 0)
+                    propertyName = ControlChanging.Name.Substring(3, ControlChanging.Name.Length - 3);
+                    if (combo.ItemIndex >= 0)
                     {
-                        this.BindOnComboSelection(ControlChanging,CurrItem, Tipo);
+                        this.BindOnComboSelection(ControlChanging,CurrItem, propertyName);
                     }
                 }
             }
@@ -361,8 +361,7 @@ namespace CertificadoOrigenDigital
                 // property and its nullable form are accepted, and a null one selects nothing.
                 if ( ModelProperty.PropertyType == typeof(CountriesCOD) || Nullable.GetUnderlyingType(ModelProperty.PropertyType) == typeof(CountriesCOD))
                 {
-                    var cob = ModelProperty.GetValue(model, null);
-                    combo.SelectedItem = cob;
+                    combo.SelectedItem = ModelProperty.GetValue(model, null);
                 }
 
 
@@ -497,13 +496,13 @@ namespace CertificadoOrigenDigital
 
 
 
-            var currentPageErrorList = oldTab.ErrorsList;
+            var oldPageErrorList = oldTab.ErrorsList;
 
 
             if (oldTab.ErrorsList.Any())
             {
                 string ErrorPopUp = "";
-                currentPageErrorList.ForEach(x =>
+                oldPageErrorList.ForEach(x =>
                 {
                     ErrorPopUp += x + "\n";
                 });
@@ -515,7 +514,7 @@ namespace CertificadoOrigenDigital
                     return;
                 }
                 DialogResult corregir;
-                using (var frmErrores = new frmMessageBox(MessageBoxButtons.OKCancel, ErrorPopUp + "\n¿Desea corregirlo ahora?", "Errores de validación en página " + (oldTab as MyXtraTabPage).Text, false, false))
+                using (var frmErrores = new frmMessageBox(MessageBoxButtons.OKCancel, ErrorPopUp + "\n¿Desea corregirlo ahora?", "Errores de validación en página " + oldTab.Text, false, false))
                     corregir = frmErrores.ShowDialog();
                 if (corregir == DialogResult.OK)
                 {
@@ -619,10 +618,10 @@ namespace CertificadoOrigenDigital
 
                 }
             }
-            catch (Exception z)
+            catch (Exception ex)
             {
                 AuxMessages.ReportError(ErrorsEnum.GenericNotFatal, "");
-                Utils.setError(z);
+                Utils.setError(ex);
             }
         }
         #endregion
@@ -656,9 +655,9 @@ namespace CertificadoOrigenDigital
                     view.SetRowCellValue(cell.RowHandle, prop, e.Value);
                 }
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                Utils.setError(x, "Error en edición múltiple");
+                Utils.setError(ex, "Error en edición múltiple");
             }
             finally
             {

@@ -133,8 +133,7 @@ namespace CertificadoOrigenDigital
                             }
                             else
                             {
-                                decimal? id_cod = CODIdentity;
-                                codMarkers.SetText("OkMessage", "El certificado se guardó correctamente en el Sistema Interno, ID: " + id_cod.ToString());
+                                codMarkers.SetText("OkMessage", "El certificado se guardó correctamente en el Sistema Interno, ID: " + CODIdentity.ToString());
                                 codMarkers.ShowMarkerOnFormRelativeToControl("OkMessage", this, "lblCODFile", new Point(-500, 20), new Point(-500, 20));
                             }
                         }));
@@ -264,17 +263,17 @@ namespace CertificadoOrigenDigital
         private void GenerarXMLSingle()
         {
             string xmlPath;
-            // ver first holds the chosen folder. CrearXMLCOD then overwrites it through out, and
+            // archivo first holds the chosen folder. CrearXMLCOD then overwrites it through out, and
             // that value is what GoOn opens.
-            string ver = GetXMLPath(out xmlPath);
+            string archivo = GetXMLPath(out xmlPath);
             if (string.IsNullOrWhiteSpace(xmlPath))
                 return;
 
-            string resultado = XMLCertificado.CrearXMLCOD(formularioPost, xmlPath, TargetXSD, out ver);
+            string resultado = XMLCertificado.CrearXMLCOD(formularioPost, xmlPath, TargetXSD, out archivo);
             // CrearXMLCOD reports success only through the description text of
             // ValidateXMLState.Valid. Any other string is treated as an error message.
             if (resultado == ValidateXMLState.Valid.ToDescriptionString())
-                GoOn(ver);
+                GoOn(archivo);
             else
             {
                 formularioPost.XMLPath = null;
@@ -288,7 +287,7 @@ namespace CertificadoOrigenDigital
         /// </summary>
         void CloseProgressFormIfAvailable()
         {
-            if (frmProg != null && !frmProg.IsDisposed && !(frmProg.IsDisposed))
+            if (frmProg != null && !frmProg.IsDisposed)
                 frmProg.Close();
         }
         private string GetSchemasSetting()
@@ -303,12 +302,10 @@ namespace CertificadoOrigenDigital
         private void GenerarXMLMulti()
         {
             string xmlPath;
-            string ver = GetXMLPath(out xmlPath);
+            string archivo = GetXMLPath(out xmlPath);
             if (string.IsNullOrWhiteSpace(xmlPath))
                 return;
 
-
-            string noPAC = GetSchemasSetting();
 
             List<Goods> originalGoods = formularioPost.Goods;
             List<Invoice> originalInvoices = formularioPost.Invoices;
@@ -335,7 +332,7 @@ namespace CertificadoOrigenDigital
                 };
 
                 // Each certificate is validated against TargetXSD, as in GenerarXMLSingle.
-                responses.Add(XMLCertificado.CrearXMLCOD(formularioPost, xmlPath, TargetXSD, out ver));
+                responses.Add(XMLCertificado.CrearXMLCOD(formularioPost, xmlPath, TargetXSD, out archivo));
             }
 
             // The lists are restored before errors are reported or GoOn runs, so later steps see
@@ -353,7 +350,7 @@ namespace CertificadoOrigenDigital
                     AuxMessages.ReportError(ErrorsEnum.Exception, resultado);
             }
             else
-                GoOn(ver);
+                GoOn(archivo);
         }
         /// <summary>
         /// Without camara, the folder is opened and the sworn declaration is offered. With camara,
@@ -377,8 +374,8 @@ namespace CertificadoOrigenDigital
             {
                 if (camara.RequiereFirma)
                 {
-                    DialogResult showDialog = new frmMessageBox(MessageBoxButtons.OKCancel, $"Se ha generado el COD en la ruta: \n{Path}\n¿Desea firmarlo ahora?", "COD Generado").ShowDialog();
-                    if (showDialog == DialogResult.OK)
+                    DialogResult signDialogResult = new frmMessageBox(MessageBoxButtons.OKCancel, $"Se ha generado el COD en la ruta: \n{Path}\n¿Desea firmarlo ahora?", "COD Generado").ShowDialog();
+                    if (signDialogResult == DialogResult.OK)
                     {
                         // The signed output goes to the CODFirmado setting folder. The folder is
                         // opened only if signing returns OK.
@@ -418,16 +415,10 @@ namespace CertificadoOrigenDigital
         /// </summary>
         private List<ValidationResult> ValidateGood(Goods instance)
         {
-            List<ValidationResult> TotalValid = new List<ValidationResult>();
             List<ValidationResult> results = new List<ValidationResult>();
             ValidationContext context = new ValidationContext(instance, null, null);
             Validator.TryValidateObject(instance, context, results, true);
-
-            foreach (ValidationResult validationResult in results)
-            {
-                TotalValid.Add(validationResult);
-            }
-            return TotalValid;
+            return results;
         }
         public void ValidateGridView()
         {
@@ -446,13 +437,12 @@ namespace CertificadoOrigenDigital
                 // Old errors are cleared first, so a good that now passes shows no stale marks.
                 good.ClearErrors();
 
-                int x = 0;
                 foreach (ValidationResult validationResult in result)
                 {
                     encontroAlgo = true;
-                    // x is never incremented, so this always takes the first member name of each
-                    // result. A result with no member names makes ToArray()[0] throw.
-                    string MemberName = validationResult.MemberNames.ToArray()[x];
+                    // The first member name of each result is taken. A result with no member names
+                    // makes ToArray()[0] throw.
+                    string MemberName = validationResult.MemberNames.ToArray()[0];
 
                     good.SetColumnError(MemberName, validationResult.ErrorMessage);
 

@@ -217,7 +217,7 @@ namespace CertificadoOrigenDigital
                     {
                         // Producer IDs are nullable decimals rather than strings, so the identity
                         // is assigned directly without converting it.
-                        prod.IDProductor = identity ?? default(decimal?);
+                        prod.IDProductor = identity;
                         formularioPost.Producers.Add(prod);
                     }
                     else if (result.Item2)
@@ -268,7 +268,7 @@ namespace CertificadoOrigenDigital
                 if (result.Item1)
                 {
                     AuxMessages.ConfirmInsert();
-                    prod.IDProductor = identity ?? default(decimal?);
+                    prod.IDProductor = identity;
                     formularioPost.Producers.Add(prod);
                 }
                 else if (result.Item2)

@@ -191,11 +191,11 @@ namespace CertificadoOrigenDigital
         }
 
         /// <summary>
-        /// Updates the BASE row whose IDCOD equals CODIdentity; the result in success is not used.
+        /// Updates the BASE row whose IDCOD equals CODIdentity; the result is not used.
         /// </summary>
         private async Task UpdateCODBase(CertificadoOrigenDigitalModel.Entidades.BASE b)
         {
-            bool success =  await TaskEx.Run
+            await TaskEx.Run
                 (
                     () => Aux.UpdateEntity<BASE>(b, CertificadoOrigenDigitalDA.DA.AccesoDB.Conn, "IDCOD", CODIdentity)
                 );

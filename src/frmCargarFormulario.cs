@@ -212,7 +212,7 @@ namespace CertificadoOrigenDigital
         /// Mapeo de las columnas de los Goods con el mapeo de Subitems
         /// </summary>
         /// <returns></returns>
-        public Dictionary<string, string> MapeoGoodssSubitems()
+        public Dictionary<string, string> MapeoGoodsSubitems()
         {
             Dictionary<string, string> Mapeo = new Dictionary<string, string>();
 
@@ -362,13 +362,12 @@ namespace CertificadoOrigenDigital
             #region Seteos de validacion
 
             // The flag inputs accept one integer digit each and start at "0".
-            foreach (var o in new[] { cboConsigneesFlag, cboExportersFlag, cboProducersFlag, cboImportersFlag, cboOP3CsFlag, cboThirdOpFlag, cboRepresentativesFlag }
+            foreach (var txt in new[] { cboConsigneesFlag, cboExportersFlag, cboProducersFlag, cboImportersFlag, cboOP3CsFlag, cboThirdOpFlag, cboRepresentativesFlag }
                                                                                                          .SelectMany(x => x.Controls.OfType<TextBox>()))
             {
-                o.KeyPress += new KeyPressEventHandler(Aux.CheckOnlyIntegerTextBox);
-                TextBox t = (TextBox)o;
-                t.MaxLength = 1;
-                t.Text = "0";
+                txt.KeyPress += new KeyPressEventHandler(Aux.CheckOnlyIntegerTextBox);
+                txt.MaxLength = 1;
+                txt.Text = "0";
             }
 
             txtRepresentativeBusinessName.IsRequired = true;
@@ -418,10 +417,10 @@ namespace CertificadoOrigenDigital
             // Invoices come from the Factura table for this Interno. The grid shows the raw rows,
             // while formularioPost.Invoices only gets their numbers. A regenerated COD keeps the
             // saved invoices, with their dates and ids.
-            var aux = Aux.GetEntityList<Factura>(new FacturaDA(), new Factura(), Interno);
+            var facturas = Aux.GetEntityList<Factura>(new FacturaDA(), new Factura(), Interno);
 
             if (!Regenerating)
-                FromFacturaToInvoice(aux);
+                FromFacturaToInvoice(facturas);
             gridControlInvoices.DataSource = formularioPost.Invoices; // las columnas son las de Invoice
 
             try
@@ -429,7 +428,6 @@ namespace CertificadoOrigenDigital
                 // Applies the configured visibility per input. Active inputs follow their visible
                 // flag (0 hides, anything else shows). Inactive inputs are always hidden.
                 if ((camara.FormularioInputs != null))
-                    if ((camara.FormularioInputs != null))
                         foreach (FormularioInput i in camara.FormularioInputs)
                         {
                             if (i.activo == 1)
@@ -460,19 +458,19 @@ namespace CertificadoOrigenDigital
                                         {
                                             if (panelOperador.Name.ToLower() == "panel-a")
                                             {
-                                                foreach (LayoutControl controls in panelOperador.Controls)
+                                                foreach (LayoutControl layoutControl in panelOperador.Controls)
                                                 {
-                                                    if (controls.Name.ToLower() == "layoutcontrol-a")
+                                                    if (layoutControl.Name.ToLower() == "layoutcontrol-a")
                                                     {
-                                                        LayoutControlItem item = controls.Items.FindByName("lci" + i.id_formularioInput) as LayoutControlItem;
+                                                        LayoutControlItem item = layoutControl.Items.FindByName("lci" + i.id_formularioInput) as LayoutControlItem;
 
                                                         if (item != null)
                                                             item.Visibility = i.visible == 0 ? DevExpress.XtraLayout.Utils.LayoutVisibility.Never : DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                                                         
                                                     }
-                                                    else if (controls.Name.ToLower() == "layoutcontrol-aa")
+                                                    else if (layoutControl.Name.ToLower() == "layoutcontrol-aa")
                                                     {
-                                                        LayoutControlItem item = controls.Items.FindByName("lci" + i.id_formularioInput) as LayoutControlItem;
+                                                        LayoutControlItem item = layoutControl.Items.FindByName("lci" + i.id_formularioInput) as LayoutControlItem;
 
                                                         if (item != null)
                                                             item.Visibility = i.visible == 0 ? DevExpress.XtraLayout.Utils.LayoutVisibility.Never : DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
@@ -505,19 +503,19 @@ namespace CertificadoOrigenDigital
                                         {
                                             if (panelOperador.Name.ToLower() == "panel-a")
                                             {
-                                                foreach (LayoutControl controls in panelOperador.Controls)
+                                                foreach (LayoutControl layoutControl in panelOperador.Controls)
                                                 {
-                                                    if (controls.Name.ToLower() == "layoutcontrol-a")
+                                                    if (layoutControl.Name.ToLower() == "layoutcontrol-a")
                                                     {
-                                                        LayoutControlItem item = controls.Items.FindByName("lci" + i.id_formularioInput) as LayoutControlItem;
+                                                        LayoutControlItem item = layoutControl.Items.FindByName("lci" + i.id_formularioInput) as LayoutControlItem;
 
                                                         if (item != null)
                                                             item.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
                                                     }
-                                                    else if (controls.Name.ToLower() == "layoutcontrol-aa")
+                                                    else if (layoutControl.Name.ToLower() == "layoutcontrol-aa")
                                                     {
-                                                        LayoutControlItem item = controls.Items.FindByName("lci" + i.id_formularioInput) as LayoutControlItem;
+                                                        LayoutControlItem item = layoutControl.Items.FindByName("lci" + i.id_formularioInput) as LayoutControlItem;
 
                                                         if (item != null)
                                                             item.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
@@ -641,8 +639,7 @@ namespace CertificadoOrigenDigital
             {
                 if (cambiarMoneda.ShowDialog() == DialogResult.OK)
                 {
-                    decimal FactorConversion = cambiarMoneda.FactorConversion;
-                    ConvertCurrency(FactorConversion);
+                    ConvertCurrency(cambiarMoneda.FactorConversion);
                 }
             };
 
@@ -677,8 +674,6 @@ namespace CertificadoOrigenDigital
             string origenCriterio = "";
 
             string IDNorma = "";
-
-            int i = 1;
 
             List<unidades> listaUnidades = Aux.GetEntityList(new UnidadesDA(), new unidades(), "");
 
@@ -738,7 +733,6 @@ namespace CertificadoOrigenDigital
                                                        SubitemCODPropErrors,
                                                        null//GoodsDeclarationNumber
                                                        ));
-                i++;
             }
 
             #endregion Parte del Goods
