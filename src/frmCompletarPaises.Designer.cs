@@ -81,7 +81,7 @@ namespace CertificadoOrigenDigital
             this.gridViewCompletarPaises.GridControl = this.gridControlCompletarPaíses;
             this.gridViewCompletarPaises.Name = "gridViewCompletarPaises";
             this.gridViewCompletarPaises.OptionsSelection.MultiSelect = true;
-            this.gridViewCompletarPaises.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.gridViewCompletarPaíses_RowCellStyle);
+            this.gridViewCompletarPaises.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.gridViewCompletarPaises_RowCellStyle);
             this.gridViewCompletarPaises.CellValueChanged += gridViewCompletarPaises_CellValueChanged;
             this.gridViewCompletarPaises.CellValueChanging += gridViewCompletarPaises_CellValueChanging;
             // 

@@ -96,7 +96,7 @@ namespace CertificadoOrigenDigital
             {
                 // With no country at all, OK closes the dialog without setting frmCountriesResult.
                 // The caller therefore sees no confirmed result.
-                if (AuxMessages.TerminateAppOKCancel("No se agregó ningún país. Imposible continuar.") == DialogResult.OK)
+                if (AuxMessages.ShowErrorOKCancel("No se agregó ningún país. Imposible continuar.") == DialogResult.OK)
                 {
                     this.Close();
                 }
@@ -145,7 +145,7 @@ namespace CertificadoOrigenDigital
             }
         }
 
-        private void gridViewCompletarPaíses_RowCellStyle(object sender, RowCellStyleEventArgs e)
+        private void gridViewCompletarPaises_RowCellStyle(object sender, RowCellStyleEventArgs e)
         {
             if (e.RowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle && e.RowHandle != DevExpress.XtraGrid.GridControl.AutoFilterRowHandle)
             {

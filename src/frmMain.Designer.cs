@@ -434,7 +434,7 @@ namespace CertificadoOrigenDigital
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo, "Agrupar", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, ((System.Drawing.Image)(null)), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, "", ((object)(null)), ((DevExpress.Utils.SuperToolTip)(null)), true)});
             this.repoGroupChecks.EditValueType = DevExpress.XtraEditors.Repository.EditValueTypeCollection.List;
             this.repoGroupChecks.Name = "repoGroupChecks";
-            this.repoGroupChecks.EditValueChanged += new System.EventHandler(this.repositoryItemCheckedComboBoxEdit1_EditValueChanged);
+            this.repoGroupChecks.EditValueChanged += new System.EventHandler(this.repoGroupChecks_EditValueChanged);
             // 
             // ribbonPageGroup9
             // 
@@ -458,7 +458,7 @@ namespace CertificadoOrigenDigital
             this.btnConfiguracion.Id = 15;
             this.btnConfiguracion.LargeGlyph = ((System.Drawing.Image)(resources.GetObject("btnConfiguracion.LargeGlyph")));
             this.btnConfiguracion.Name = "btnConfiguracion";
-            this.btnConfiguracion.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem3_ItemClick);
+            this.btnConfiguracion.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnConfiguracion_ItemClick);
             // 
             // ribbCtrl
             // 
@@ -556,7 +556,7 @@ namespace CertificadoOrigenDigital
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmMain";
             this.Text = "Certificado de origen digital";
-            this.Load += new System.EventHandler(this.frmCargaCOD_Load);
+            this.Load += new System.EventHandler(this.frmMain_Load);
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEdit1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemComboBox2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repoGroupChecks)).EndInit();

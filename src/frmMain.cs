@@ -74,7 +74,7 @@ namespace CertificadoOrigenDigital
             InitializeComponent();
         }
 
-        private void frmCargaCOD_Load(object sender, EventArgs e)
+        private void frmMain_Load(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Maximized;
             if (AccesoDB.Conectar("INTERNOS"))
@@ -153,8 +153,7 @@ namespace CertificadoOrigenDigital
 
             // Matches the Camara setting against IDCamara. A setting that matches no entry leaves
             // camara null, and COD and DJ generation then ask for a cámara through frmPickCamera.
-            var Result = Camaras.FirstOrDefault(x => x.IDCamara == SettingCam);
-            return Result;
+            return Camaras.FirstOrDefault(x => x.IDCamara == SettingCam);
         }
 
         private void EnableRibbon()
@@ -213,9 +212,7 @@ namespace CertificadoOrigenDigital
                     ReportError(ErrorsEnum.InternoInvalido);
                 }
 
-                var Initialized = InitializeAndCheckForCountries();
-
-                if (Initialized)
+                if (InitializeAndCheckForCountries())
                 {
                     EnableRibbon();
                     return true;
@@ -269,8 +266,6 @@ namespace CertificadoOrigenDigital
 
         private void Cm_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            var clickedField = gridViewSubitems.FocusedColumn;
-            var facturaNroCol = gridViewSubitems.Columns["FacturaNro"];
         }
 
         private void Cm_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -615,14 +610,14 @@ namespace CertificadoOrigenDigital
 
             if (FormAndAgree.Item1 != null && FormAndAgree.Item2 != null)
             {
-                frmCargarFormulario CargaCOD = new frmCargarFormulario(FormAndAgree, (object)SelectedSubitems, this);
+                frmCargarFormulario CargaCOD = new frmCargarFormulario(FormAndAgree, SelectedSubitems, this);
                 CargaCOD.SelectedXsdPath = SelectedXsdPath;
                 Cursor = Cursors.WaitCursor;
                 CargaCOD.Show();
             }
             else
             {
-                AuxMessages.TerminateAppOKCancel("Hubo un error al obtener la información del formulario seleccionado.");
+                AuxMessages.ShowErrorOKCancel("Hubo un error al obtener la información del formulario seleccionado.");
             }
         }
         private void btnImporters_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -709,7 +704,7 @@ namespace CertificadoOrigenDigital
                 }
                 else
                 {
-                    AuxMessages.TerminateAppOKCancel("Hubo un error al obtener la información del formulario seleccionado.");
+                    AuxMessages.ShowErrorOKCancel("Hubo un error al obtener la información del formulario seleccionado.");
                 }
             }
             else
@@ -747,7 +742,7 @@ namespace CertificadoOrigenDigital
                     }
                     else
                     {
-                        AuxMessages.TerminateAppOKCancel("Hubo un error al obtener la información del formulario seleccionado.");
+                        AuxMessages.ShowErrorOKCancel("Hubo un error al obtener la información del formulario seleccionado.");
                     }
 
                 }
@@ -769,7 +764,7 @@ namespace CertificadoOrigenDigital
             frmRols.ShowDialog();
         }
 
-        private void repositoryItemCheckedComboBoxEdit1_EditValueChanged(object sender, EventArgs e)
+        private void repoGroupChecks_EditValueChanged(object sender, EventArgs e)
         {
             DevExpress.XtraEditors.CheckedComboBoxEdit c = (DevExpress.XtraEditors.CheckedComboBoxEdit)sender;
             List<GroupingCriteria> AllGroups = c.Properties.DataSource as List<GroupingCriteria>;
@@ -844,8 +839,6 @@ namespace CertificadoOrigenDigital
         {
             var view = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
             var col = view.FocusedColumn;
-            var rowIndex = view.FocusedRowHandle;
-            var currentSubitem = (Subitem)view.GetRow(rowIndex);
             if (!e.Valid)
             {
                 view.SetColumnError(col, e.ErrorText);
@@ -950,7 +943,7 @@ namespace CertificadoOrigenDigital
             Aux.OpenFile(Filename);
         }
 
-        private void barButtonItem3_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void btnConfiguracion_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             CertificadoOrigenDigital.Forms.frmMain.frmConfiguracion Configurador = new CertificadoOrigenDigital.Forms.frmMain.frmConfiguracion();
             Configurador.ShowDialog();
@@ -998,10 +991,10 @@ namespace CertificadoOrigenDigital
                     AuxMessages.TerminateApp("Ha ocurrido un error inesperado.");
                     break;
                 case ErrorsEnum.EstadoMerc:
-                    AuxMessages.TerminateAppOKCancel("No hay artículos cuyo EstadoMerc sea 1 (NUEVO SIN USO ARGENTINA). \nConsidere forzar el estado desde el Sintia.");
+                    AuxMessages.ShowErrorOKCancel("No hay artículos cuyo EstadoMerc sea 1 (NUEVO SIN USO ARGENTINA). \nConsidere forzar el estado desde el Sintia.");
                     break;
                 case ErrorsEnum.NoProvincias:
-                    AuxMessages.TerminateAppOKCancel("No hay artículos cuyo IdPais esté entre los orígenes permitidos");
+                    AuxMessages.ShowErrorOKCancel("No hay artículos cuyo IdPais esté entre los orígenes permitidos");
                     break;
                 case ErrorsEnum.NoCountries:
                     NoCountriesError();
@@ -1050,7 +1043,7 @@ namespace CertificadoOrigenDigital
         {
             // OK ends the application. Cancel offers the interno search so another interno can be
             // chosen.
-            if (AuxMessages.TerminateAppOKCancel("El país de destino del interno seleccionado no está homologado para el COD") == DialogResult.OK)
+            if (AuxMessages.ShowErrorOKCancel("El país de destino del interno seleccionado no está homologado para el COD") == DialogResult.OK)
             {
                 System.Windows.Forms.Application.Exit();
                 return;

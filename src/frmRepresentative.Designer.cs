@@ -142,7 +142,7 @@ namespace CertificadoOrigenDigital
             this.btnAceptar.Name = "btnAceptar";
             this.btnAceptar.Size = new System.Drawing.Size(84, 53);
             this.btnAceptar.TabIndex = 29;
-            this.btnAceptar.Click += new System.EventHandler(this.btn_aceptar_Click);
+            this.btnAceptar.Click += new System.EventHandler(this.btnAceptar_Click);
             // 
             // lblRepresentativeTelephone
             // 

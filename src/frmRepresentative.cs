@@ -139,7 +139,7 @@ namespace CertificadoOrigenDigital
 
         #endregion
 
-        private void btn_aceptar_Click(object sender, EventArgs e)
+        private void btnAceptar_Click(object sender, EventArgs e)
         {
             // Se limpian errores de validación previos
             labelErrors.Text = "";
@@ -221,10 +221,6 @@ namespace CertificadoOrigenDigital
                 "Confirmación", false, false).ShowDialog() == DialogResult.Cancel)
                 return;
 
-            var fieldName = gridViewModificar.FocusedColumn.Name;
-            // This drops a three-character prefix from the column name, e.g.
-            // "colRepresentativeFax" becomes "RepresentativeFax".
-            fieldName = fieldName.Substring(3, fieldName.Length - 3);
             string IDValue = gridViewModificar.GetRowCellValue(gridViewModificar.FocusedRowHandle, IDColumn).ToString();
             // Rows are matched by the id string. If no row matches, entity is null.
             Representative entity = Representatives.Where(x => x.IDRepresentanteLegal == IDValue).FirstOrDefault();
@@ -237,8 +233,6 @@ namespace CertificadoOrigenDigital
         {
             DevExpress.XtraGrid.Views.Grid.GridView gridViewAux = sender as DevExpress.XtraGrid.Views.Grid.GridView;
 
-            var fieldName = gridViewAux.FocusedColumn.Name;
-            fieldName = fieldName.Substring(3, fieldName.Length - 3);
             string IDValue = gridViewAux.GetRowCellValue(gridViewAux.FocusedRowHandle, IDColumn).ToString();
 
             // The grid is bound to Representatives, so this entity already holds the edited value

@@ -176,7 +176,7 @@ namespace CertificadoOrigenDigital.Tests
 
             var combo = Controles(main).OfType<CheckedComboBoxEdit>().First();
             var ncm = combo.Properties.GetItems().First(x => x.Description == "NCM");
-            Action cambiar = () => typeof(frmMain).GetMethod("repositoryItemCheckedComboBoxEdit1_EditValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { combo, EventArgs.Empty });
+            Action cambiar = () => typeof(frmMain).GetMethod("repoGroupChecks_EditValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { combo, EventArgs.Empty });
 
             ncm.CheckState = CheckState.Checked;
             cambiar();

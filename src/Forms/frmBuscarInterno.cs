@@ -66,8 +66,7 @@ namespace CertificadoOrigenDigital.Forms
             // and the dialog stays open.
             if (string.IsNullOrWhiteSpace(Internovalue))
             {
-                var msgBox = new frmMessageBox(MessageBoxButtons.OK, "Debe seleccionar un interno.", "Error", false, false);
-                msgBox.ShowDialog();
+                new frmMessageBox(MessageBoxButtons.OK, "Debe seleccionar un interno.", "Error", false, false).ShowDialog();
                 return;
             }
 

@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CODs = CertificadoOrigenDigitalDA.DA.CODBASEDA;
 using DA = CertificadoOrigenDigitalDA.DA;
 namespace CertificadoOrigenDigital.Forms.frmMain
 {
@@ -30,7 +29,7 @@ namespace CertificadoOrigenDigital.Forms.frmMain
         /// </summary>
         private void frmCODHistorico_Load(object sender, EventArgs e)
         {
-            List<BASE> cods = Aux.GetEntityList<BASE>(new CODs(), new BASE(), "");
+            List<BASE> cods = Aux.GetEntityList<BASE>(new DA.CODBASEDA(), new BASE(), "");
             if(cods == null)
             {
                 Utils.setError(new Exception("Error al obtener CODs"), "");
