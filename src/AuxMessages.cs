@@ -36,9 +36,9 @@ namespace CertificadoOrigenDigital
         }
 
         /// <summary>
-        /// Nothing is closed here; the caller decides what to do from the returned OK or Cancel.
+        /// Shows the error with OK and Cancel; the caller decides what to do from the answer.
         /// </summary>
-        public static DialogResult TerminateAppOKCancel(string ErrorMessage)
+        public static DialogResult ShowErrorOKCancel(string ErrorMessage)
         {
 
             using (var msgBox = new frmMessageBox(MessageBoxButtons.OKCancel, ErrorMessage, "Error", true, false))
@@ -97,13 +97,13 @@ namespace CertificadoOrigenDigital
                 // The OK/Cancel answer is discarded here, so this case and Exception never close
                 // the application from this method.
                 case ErrorsEnum.EstadoMerc:
-                    TerminateAppOKCancel("No hay artículos cuyo estado sea 1 (NUEVO SIN USO ARGENTINA)");
+                    ShowErrorOKCancel("No hay artículos cuyo estado sea 1 (NUEVO SIN USO ARGENTINA)");
                     break;
                 case ErrorsEnum.NoDestino:
                     TerminateApp("El interno seleccionado no tiene un país de destino.");
                     break;
                 case ErrorsEnum.Exception:
-                    TerminateAppOKCancel("Ocurrió una excepción: " + ExceptionMsg);
+                    ShowErrorOKCancel("Ocurrió una excepción: " + ExceptionMsg);
                     break;
                 case ErrorsEnum.NoCaratula:
                     TerminateApp("No fue posible obtener los internos del Sintia.");

@@ -59,8 +59,7 @@ namespace CertificadoOrigenDigital.Auxiliares
             {
                 // EntityModel is used here only for its type name in the error message, so it must
                 // not be null or this handler throws.
-                Type EntityType = EntityModel.GetType();
-                Utils.setError(ex, "Error al obtener List<" + EntityType.Name + ">");
+                Utils.setError(ex, "Error al obtener List<" + EntityModel.GetType().Name + ">");
             }
             return null;
         }
@@ -77,8 +76,7 @@ namespace CertificadoOrigenDigital.Auxiliares
             }
             catch (Exception ex)
             {
-                Type EntityType = EntityModel.GetType();
-                Utils.setError(ex, "Error al obtener " + EntityType.Name);
+                Utils.setError(ex, "Error al obtener " + EntityModel.GetType().Name);
             }
             return null;
         }
@@ -93,8 +91,7 @@ namespace CertificadoOrigenDigital.Auxiliares
             }
             catch (Exception ex)
             {
-                Type EntityType = EntityModel.GetType();
-                Utils.setError(ex, "Error al obtener " + EntityType.Name);
+                Utils.setError(ex, "Error al obtener " + EntityModel.GetType().Name);
             }
             return null;
         }
@@ -109,26 +106,25 @@ namespace CertificadoOrigenDigital.Auxiliares
             }
             catch (Exception ex)
             {
-                Type EntityType = EntityModel.GetType();
-                Utils.setError(ex, "Error al obtener " + EntityType.Name);
+                Utils.setError(ex, "Error al obtener " + EntityModel.GetType().Name);
             }
             return null;
         }
 
         // Utilizados en VAgregarCertificado para cargar formulario y acuerdo desde el combo de Formularios/Acuerdos/Países.
-        public Tuple<Formulario, Agreement> GetFormularioAndAgreement(String fromagree)
+        public Tuple<Formulario, Agreement> GetFormularioAndAgreement(String acuerdoFormulario)
         {
             Utils.Loguear("Obteniendo nombre del formulario y acuerdo seleccionados.", "");
             // Expects "<agreement> - <form>", as built by ConcatFormulariosAcuerdos. The agreement
             // ends one character before the dash, so "ALADI - F1" gives "ALADI". With no dash,
             // IndexOf returns -1 and Substring throws.
-            int index = fromagree.IndexOf("-");
-            String acuerdo = fromagree.Substring(0, index - 1);
+            int index = acuerdoFormulario.IndexOf("-");
+            String acuerdo = acuerdoFormulario.Substring(0, index - 1);
             // This skips the dash and the following space, so the form name starts two characters
             // after the dash.
             index += 2;
-            String huevo = fromagree.Substring(index, fromagree.Length - index);
-            Formulario FormularioElegido = new FormularioDA().GetFromCOD(huevo);
+            String nombreFormulario = acuerdoFormulario.Substring(index, acuerdoFormulario.Length - index);
+            Formulario FormularioElegido = new FormularioDA().GetFromCOD(nombreFormulario);
 
             AcronymsCOD Acuerdo;
             // The TryParse result is ignored. An unknown acronym leaves Acuerdo at the enum's

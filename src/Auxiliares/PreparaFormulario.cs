@@ -416,13 +416,13 @@ namespace CertificadoOrigenDigital.Auxiliares
         /// <summary>
         /// Obtiene las descripciones NCM de los Goods de la Entity FormularioPost
         /// </summary>
-        /// <param name="subitems">Items cuyas descripciones NCM se obtienen</param>
+        /// <param name="goods">Items cuyas descripciones NCM se obtienen</param>
 
-        public void GetGoodsName(List<Goods> subitems)
+        public void GetGoodsName(List<Goods> goods)
         {
             // This modifies the items of the list directly and returns nothing, so callers must
             // pass the same list that stays on the form.
-            GoodsDA.GetDescripcionesNCM(subitems);
+            GoodsDA.GetDescripcionesNCM(goods);
         }
     }
 }

@@ -86,10 +86,10 @@ namespace CertificadoOrigenDigital.Auxiliares
                 if (pr == null)
                     continue;
 
-                var obj = p.GetValue(Ent, null);
+                var value = p.GetValue(Ent, null);
 
-                if (obj != null)
-                    pr.SetValue(f, obj, null);
+                if (value != null)
+                    pr.SetValue(f, value, null);
             }
         }
     }
