@@ -326,7 +326,7 @@ namespace CertificadoOrigenDigital
             {
                 ReportError(ErrorsEnum.NoCaratula);
             }
-            Utils.Loguear("Filtrando carátulas con criterio: Where(x => HCountries.Any(y => y.IDPaisMaria == x.idpaisdestino)", "frmCargaCOD.GetCaratulas()");
+            Utils.Loguear("Filtrando carátulas con criterio: Where(x => HCountries.Any(y => y.IDPaisMaria == x.idpaisdestino)", "frmMain.GetCaratulas()");
             // HCountries must already be loaded, since every call site runs GetCountries before
             // this method. Carátulas whose destination is not a homologated country are dropped.
             Caratulas = Caratulas.Where(x => HCountries.Any(y => y.IDPaisMaria == x.idpaisdestino)).ToList();
